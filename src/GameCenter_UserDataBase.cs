@@ -1,0 +1,7 @@
+public class GameCenter_UserDataBase : HttpDataBase
+{
+    public uint phone;
+    public string userid;
+    public uint imei;
+
+}

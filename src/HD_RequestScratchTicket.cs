@@ -1,0 +1,6 @@
+public class HD_RequestScratchTicket : HD_UserDataBase
+{
+    public int collection;
+    public int CostCoin;
+    public int CollectionState;
+}

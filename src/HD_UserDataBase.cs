@@ -1,0 +1,4 @@
+public class HD_UserDataBase : HttpDataBase
+{
+    public string UserID; 
+}

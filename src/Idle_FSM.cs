@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class SEHAniamtionBase : AnimationBase 
+{
+	public override void Execute(Animator animator,AnimatorStateInfo stateInfo,int layerIndex)
+	{
+		if(stateInfo.normalizedTime >= mExitTime && mStateInfo == stateInfo.shortNameHash)
+		{
+			Exit();
+		}
+	}
+	public override void Exit()
+	{
+		if(mFSMFlag)
+		{
+			mFSMFlag = false;
+			AnimatorFSMManager.Instance.UnRegisterNotify(this);
+			if(mBaseAnimator)
+			{
+				mBaseAnimator.ResetTrigger(mAnimationName);
+			}
+		}
+	}
+}
+
+public class SEHIdle_FSM : SEHAniamtionBase 
+{
+	public SEHIdle_FSM()
+	{
+		mAnimationName = "IdleTrigger";
+		mStateInfo = CJAnimatorNameDefine.Idle;
+	}
+}

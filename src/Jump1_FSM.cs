@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class SEHJump1_FSM : SEHAniamtionBase 
+{
+	public SEHJump1_FSM()
+	{
+		mAnimationName = "Jump1Trigger";
+		mStateInfo = CJAnimatorNameDefine.Jump1;
+	}
+}
+
+public class SEHJump2_FSM : SEHAniamtionBase 
+{
+	public SEHJump2_FSM()
+	{
+		mAnimationName = "Jump2Trigger";
+		mStateInfo = CJAnimatorNameDefine.Jump2;
+	}
+}
+
+public class SEHJump3_FSM : SEHAniamtionBase 
+{
+	public SEHJump3_FSM()
+	{
+		mAnimationName = "Jump3Trigger";
+		mStateInfo = CJAnimatorNameDefine.Jump3;
+	}
+}

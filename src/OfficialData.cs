@@ -1,0 +1,9 @@
+public class OfficialData:HttpDataBase
+{
+    public int Result;
+}
+
+public class CodeData:HttpDataBase
+{
+    public string imgUrl;
+}

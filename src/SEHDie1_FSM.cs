@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class SEHDie1_FSM : SEHAniamtionBase {
+
+	public SEHDie1_FSM()
+	{
+		mAnimationName = "Die1Trigger";
+		mStateInfo = CJAnimatorNameDefine.Die1;
+	}
+}

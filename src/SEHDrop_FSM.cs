@@ -1,0 +1,11 @@
+using UnityEngine;
+using CJTools;
+
+public class SEHDrop_FSM : SEHAniamtionBase
+{
+	public SEHDrop_FSM()
+	{
+		mAnimationName = "DropTrigger";
+		mStateInfo = CJAnimatorNameDefine.Drop;
+	}
+}

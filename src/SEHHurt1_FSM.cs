@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class SEHHurt1_FSM : SEHAniamtionBase 
+{
+	public SEHHurt1_FSM()
+	{
+		mAnimationName = "Hurt1Trigger";
+		mStateInfo = CJAnimatorNameDefine.Hurt1;
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class SEHRoll_FSM : SEHAniamtionBase 
+{
+	public SEHRoll_FSM()
+	{
+		mAnimationName = "RollTrigger";
+		mStateInfo = CJAnimatorNameDefine.Roll;
+	}
+}

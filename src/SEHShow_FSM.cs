@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class SEHShow_FSM : SEHAniamtionBase 
+{
+	public SEHShow_FSM()
+	{
+		mAnimationName = "ShowTrigger";
+		mStateInfo = CJAnimatorNameDefine.Show;
+	}
+}

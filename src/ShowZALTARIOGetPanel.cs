@@ -1,0 +1,50 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+	public class GetShopGoodInfo : AbstractStruct
+	{
+		public delegate void GoodDelegate ();
+		public Dictionary<int ,int> goodDictionary ;
+		public GoodDelegate goodDelegate;
+		public string Path;
+		public GetShopGoodInfo(Dictionary<int ,int> _dictionary,string path = "" , GoodDelegate _goodDelegate = null)
+		{
+			goodDictionary = _dictionary;
+			Path = path;
+			goodDelegate = _goodDelegate;
+		}
+	}
+
+	public class ShowZALTARIOGetPanel
+	{
+		public ShowZALTARIOGetPanel()
+		{
+			
+		}
+
+		public void Init(Dictionary<int, int> _dict,string _path , GetShopGoodInfo.GoodDelegate _goodDelegate = null)
+		{
+			ZALTARIOGetPanel _zaltaRioGetPanelGS = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<ZALTARIOGetPanel>(new GetShopGoodInfo(_dict,_path,_goodDelegate));
+			if(null != _zaltaRioGetPanelGS)
+			{
+				_zaltaRioGetPanelGS.Show();
+			}
+		}
+	}
+
+	public class ShowUISEHGetPanel
+	{
+		public ShowUISEHGetPanel()
+		{
+			
+		}
+		
+		public void Init(Dictionary<int, int> _dict,string _path , GetShopGoodInfo.GoodDelegate _goodDelegate = null)
+		{
+			ZALTARIOGetPanel _zaltaRioGetPanelGS = UIManager.Instance.CreateAndGetUIPage<ZALTARIOGetPanel>(new GetShopGoodInfo(_dict,_path,_goodDelegate));
+			if(null != _zaltaRioGetPanelGS)
+			{
+				_zaltaRioGetPanelGS.Show();
+			}
+		}
+	}
