@@ -1,5 +1,4 @@
 using UnityEngine;
-using CJTools;
 
 public class SEHDrop_FSM : SEHAniamtionBase
 {

@@ -419,6 +419,9 @@ public enum ShopGift
 
     Support1=17,//开发者支援---60块
     Support2=18,//开发者支援---30块 
+    BronzeBigGift,
+    GoldenBigGift,
+    SuperEnergy,
 
 }
 public enum ShopItem
@@ -625,6 +628,7 @@ namespace EnumDataDef
         Activity, //领取活动物品
         GameInsideBackQuit,    // 游戏过程中，物理退出
         BuyCancel,//提示取消购买
+        None,
     }
     public enum XCShopPage
     {
@@ -777,13 +781,13 @@ namespace UGUI.Tween
         Stop = 2
     }
 }
+public enum AudioType
+{
+    BgMusic,
+    Sound,
+}
 namespace EnumDataDef
 {
-    public enum AudioType
-    {
-        BgMusic,
-        Sound,
-    }
     
 
     public enum GoodItemType

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public class ZALTARIOExcavateMine : UIBoxBase,IPurchase {
+public class SEHExcavateMine : UIBoxBase,IPurchase {
 
 	
 	private UIButton btnClose;
@@ -88,7 +88,7 @@ public class ZALTARIOExcavateMine : UIBoxBase,IPurchase {
 	//付费点
 	int m_PayCount = 2;	
 
-	public ZALTARIOExcavateMine()
+	public SEHExcavateMine()
 	{
 		
 	}
@@ -171,19 +171,19 @@ public class ZALTARIOExcavateMine : UIBoxBase,IPurchase {
 		base.OnShow ();
 		
 
-		coinText.SetText (ZALTARIOPlayerData.Instance.pCoin.ToString ());
+		coinText.SetText (SEHPlayerData.Instance.pCoin.ToString ());
 
-		if (ZALTARIOPlayerData.Instance.pIsGuide && ZALTARIOPlayerData.Instance.pGuideID == 6)
+		if (SEHPlayerData.Instance.pIsGuide && SEHPlayerData.Instance.pGuideID == 6)
 		{
-			ZALTARIOPlayerData.Instance.isExcavate = ExcavateType.NoExcavate;
-			ZALTARIOPlayerData.Instance.pHoeCount = 1;
+			SEHPlayerData.Instance.isExcavate = ExcavateType.NoExcavate;
+			SEHPlayerData.Instance.pHoeCount = 1;
 		}
 
-		switch (ZALTARIOPlayerData.Instance.isExcavate)
+		switch (SEHPlayerData.Instance.isExcavate)
 		{
 			case ExcavateType.NoExcavate:
 				ExcavateAnimation ("no");
-				if(ZALTARIOPlayerData.Instance.pHoeCount>0)
+				if(SEHPlayerData.Instance.pHoeCount>0)
 				{
 					ButtonChange("start");
 				}
@@ -202,7 +202,7 @@ public class ZALTARIOExcavateMine : UIBoxBase,IPurchase {
 				break;
 		}
 
-		hoeCount.SetText (ZALTARIOPlayerData.Instance.pHoeCount.ToString());
+		hoeCount.SetText (SEHPlayerData.Instance.pHoeCount.ToString());
 
 		SetExcavateTime ();
 
@@ -303,7 +303,7 @@ public class ZALTARIOExcavateMine : UIBoxBase,IPurchase {
 		{
 			case "get":
 				getBtn.gameObject.SetActive (true);
-			if(ZALTARIOPlayerData.Instance.pIsFirstExcavate)
+			if(SEHPlayerData.Instance.pIsFirstExcavate)
 				{
 					freeGetImage.gameObject.SetActive(true);
 					getImage.gameObject.SetActive(false);
@@ -333,7 +333,7 @@ public class ZALTARIOExcavateMine : UIBoxBase,IPurchase {
 		time += Time.deltaTime;
 		if(time > timeRandom)
 		{
-			if(ZALTARIOPlayerData.Instance.isExcavate == ExcavateType.NoExcavate)
+			if(SEHPlayerData.Instance.isExcavate == ExcavateType.NoExcavate)
 			{
 				RandomAnimation();
 			}
@@ -341,7 +341,7 @@ public class ZALTARIOExcavateMine : UIBoxBase,IPurchase {
 			time = 0;
 		}
 
-		if (ZALTARIOPlayerData.Instance.isExcavate == ExcavateType.NoExcavate)
+		if (SEHPlayerData.Instance.isExcavate == ExcavateType.NoExcavate)
 		{
 			excavateTime += Time.deltaTime;
 			if (excavateTime > 1)
@@ -436,8 +436,8 @@ public class ZALTARIOExcavateMine : UIBoxBase,IPurchase {
 
 	void SetExcavateTime()
 	{
-		int time = ZALTARIOPlayerData.Instance.totalTime;
-		System.DateTime oldtime = ZALTARIOPlayerData.Instance.pExcavateTime;
+		int time = SEHPlayerData.Instance.totalTime;
+		System.DateTime oldtime = SEHPlayerData.Instance.pExcavateTime;
 		System.DateTime now = System.DateTime.Now;
 		System.TimeSpan _now = now - oldtime;
 		double newtime = _now.Days * 24 * 60 * 60 + _now.Hours * 60*60 + _now.Minutes*60 +_now.Seconds;
@@ -467,15 +467,15 @@ public class ZALTARIOExcavateMine : UIBoxBase,IPurchase {
 		}
 		else
 		{
-			if(ZALTARIOPlayerData.Instance.isExcavate == ExcavateType.NoExcavate)
+			if(SEHPlayerData.Instance.isExcavate == ExcavateType.NoExcavate)
 			{
 				ButtonChange("gain");
 				ExcavateAnimation("happy");
-				ZALTARIOPlayerData.Instance.isExcavate = ExcavateType.ExcavateFinsh;
+				SEHPlayerData.Instance.isExcavate = ExcavateType.ExcavateFinsh;
 				Treasure.gameObject.SetActive(true);
-				ZALTARIOPlayerData.Instance.Save();
+				SEHPlayerData.Instance.Save();
 
-				ZALTARIOGuideManage.Instance.OpenMineralGain();
+				SEHGuideManage.Instance.OpenMineralGain();
 			}
 		}
 
@@ -537,25 +537,25 @@ public class ZALTARIOExcavateMine : UIBoxBase,IPurchase {
 				goodDictionary.Add((int)_excItem.goodType,_excItem.number);
 			}
 			//实例化公用面板
-			ShowZALTARIOGetPanel _ShowZALTARIOGetPanel = new ShowZALTARIOGetPanel();
+			ShowSEHGetPanel _ShowZALTARIOGetPanel = new ShowSEHGetPanel();
 			GetShopGoodInfo.GoodDelegate GainFinsh_Callback = new GetShopGoodInfo.GoodDelegate(GainFinsh);
-			GainFinsh_Callback+= new GetShopGoodInfo.GoodDelegate(ZALTARIOGuideManage.Instance.OpenMineralClose);
+			GainFinsh_Callback+= new GetShopGoodInfo.GoodDelegate(SEHGuideManage.Instance.OpenMineralClose);
 			_ShowZALTARIOGetPanel.Init(goodDictionary,"Image/ZALTARIOBeCurrent/",GainFinsh_Callback);
 		}
 	}
 
 	void GainFinsh()
 	{
-		if (SingletonNoMono <SystemCaller>.Instance.DropB_Function () == 1 && ZALTARIOPlayerData.Instance.pGameTime >= 2)
+		if (SingletonNoMono <SystemCaller>.Instance.DropB_Function () == 1 && SEHPlayerData.Instance.pGameTime >= 2)
 		{
 			List<int> lstType = new List<int>();
 			lstType.Add(5);
-			UIManager.Instance.GiftClickList(lstType,(bool isbool)=>{coinText.SetText (ZALTARIOPlayerData.Instance.pCoin.ToString());});
+			UIManager.Instance.GiftClickList(lstType,(bool isbool)=>{coinText.SetText (SEHPlayerData.Instance.pCoin.ToString());});
 		}
 
 		ExcavateAnimation ("no");
 		Treasure.gameObject.SetActive (false);
-		if(ZALTARIOPlayerData.Instance.pHoeCount>0)
+		if(SEHPlayerData.Instance.pHoeCount>0)
 		{
 			ButtonChange("start");
 		}
@@ -570,11 +570,11 @@ public class ZALTARIOExcavateMine : UIBoxBase,IPurchase {
 		if (_obj == btnClose.gameObject)
 		{
 			Hide ();
-			ZALTARIOMainPanel zaltaRioMainPanelGS = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<ZALTARIOMainPanel>(null);
+			SEHMainPanel zaltaRioMainPanelGS = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<SEHMainPanel>(null);
 			if(null != zaltaRioMainPanelGS)
 			{
-				ZALTARIOAudioManager.Instance.StopBackground();
-				ZALTARIOAudioManager.Instance.PlayAudio("background", true, true, AudioType.BgMusic);
+				SEHAudioManager.Instance.StopBackground();
+				SEHAudioManager.Instance.PlayAudio("background", true, true, AudioType.BgMusic);
 				zaltaRioMainPanelGS.Show();
 			}
 		}
@@ -587,13 +587,13 @@ public class ZALTARIOExcavateMine : UIBoxBase,IPurchase {
 			getCase.gameObject.SetActive (true);
 			caseButton.gameObject.SetActive (true);
 			getItemNumber = 0;
-			ZALTARIOPlayerData.Instance.totalTime = 0;
-			ZALTARIOPlayerData.Instance.isExcavate = ExcavateType.NoExcavate;
+			SEHPlayerData.Instance.totalTime = 0;
+			SEHPlayerData.Instance.isExcavate = ExcavateType.NoExcavate;
 
 			//此时先发放物品  再领取
-			if(ZALTARIOPlayerData.Instance.pIsGuide)
+			if(SEHPlayerData.Instance.pIsGuide)
 			{
-				if(ZALTARIOPlayerData.Instance.pGuideID ==6)
+				if(SEHPlayerData.Instance.pGuideID ==6)
 				{
 					GuideGet();
 				}
@@ -602,7 +602,7 @@ public class ZALTARIOExcavateMine : UIBoxBase,IPurchase {
 			{
 				RondomGet();
 			}
-			ZALTARIOPlayerData.Instance.Save();
+			SEHPlayerData.Instance.Save();
 
 			GainCallBack(null);
 
@@ -611,35 +611,35 @@ public class ZALTARIOExcavateMine : UIBoxBase,IPurchase {
 		else if (_obj == startBtn.gameObject)
 		{
 			//在这开始计时
-			ZALTARIOPlayerData.Instance.SetExcavateTime(System.DateTime.Now);
-			if(ZALTARIOPlayerData.Instance.pGuideID == 6)
+			SEHPlayerData.Instance.SetExcavateTime(System.DateTime.Now);
+			if(SEHPlayerData.Instance.pGuideID == 6)
 			{
-				ZALTARIOPlayerData.Instance.totalTime = xinshouTime;
+				SEHPlayerData.Instance.totalTime = xinshouTime;
 			}
 			else
 			{
-				ZALTARIOPlayerData.Instance.totalTime = totaltime;
+				SEHPlayerData.Instance.totalTime = totaltime;
 			}
-			ZALTARIOPlayerData.Instance.isExcavate = ExcavateType.Excavateing;
+			SEHPlayerData.Instance.isExcavate = ExcavateType.Excavateing;
 			RandomAnimation ();
 			ButtonChange ("get");
-			ZALTARIOPlayerData.Instance.pHoeCount -= 1;
+			SEHPlayerData.Instance.pHoeCount -= 1;
 			SetExcavateTime ();
-			hoeCount.SetText (ZALTARIOPlayerData.Instance.pHoeCount.ToString ());
-			ZALTARIOPlayerData.Instance.Save();
+			hoeCount.SetText (SEHPlayerData.Instance.pHoeCount.ToString ());
+			SEHPlayerData.Instance.Save();
 
 		}
 		else if (_obj == buyBtn.gameObject)
 		{
-			if (ZALTARIOPlayerData.Instance.pCoin >= costCoin)
+			if (SEHPlayerData.Instance.pCoin >= costCoin)
 			{
-				ZALTARIOPlayerData.Instance.pCoin -= costCoin;
-				coinText.SetText (ZALTARIOPlayerData.Instance.pCoin.ToString ());
-				ZALTARIOPlayerData.Instance.pHoeCount += 1;
-				hoeCount.SetText (ZALTARIOPlayerData.Instance.pHoeCount.ToString ());
+				SEHPlayerData.Instance.pCoin -= costCoin;
+				coinText.SetText (SEHPlayerData.Instance.pCoin.ToString ());
+				SEHPlayerData.Instance.pHoeCount += 1;
+				hoeCount.SetText (SEHPlayerData.Instance.pHoeCount.ToString ());
 				ButtonChange ("start");
-				ZALTARIOPlayerData.Instance.Save();
-				coinText.SetText (ZALTARIOPlayerData.Instance.pCoin.ToString ());
+				SEHPlayerData.Instance.Save();
+				coinText.SetText (SEHPlayerData.Instance.pCoin.ToString ());
 			}
 			else
 			{
@@ -649,7 +649,7 @@ public class ZALTARIOExcavateMine : UIBoxBase,IPurchase {
 					ShowNoticePanel _ShowNoticePanel = new ShowNoticePanel();
 					_ShowNoticePanel.Init(NoticeType.NotEnough, null, null, GoodType.Coin,string.Empty);
 				}
-				else if (SingletonNoMono<SystemCaller>.Instance.DropB_Function () == 1 && ZALTARIOPlayerData.Instance.pGameTime >= 3 || SingletonNoMono <SystemCaller>.Instance.DropA_Function () == 1 && ZALTARIOPlayerData.Instance.pGameTime < 3)
+				else if (SingletonNoMono<SystemCaller>.Instance.DropB_Function () == 1 && SEHPlayerData.Instance.pGameTime >= 3 || SingletonNoMono <SystemCaller>.Instance.DropA_Function () == 1 && SEHPlayerData.Instance.pGameTime < 3)
 				{
 					 UIManager.Instance.GiftClick(5,null);
 				}
@@ -670,24 +670,24 @@ public class ZALTARIOExcavateMine : UIBoxBase,IPurchase {
 	{
 		if (getBtn.gameObject.activeSelf)
 		{
-			if(ZALTARIOPlayerData.Instance.pIsFirstExcavate)
+			if(SEHPlayerData.Instance.pIsFirstExcavate)
 			{
-				ZALTARIOPlayerData.Instance.totalTime = 0;
-				ZALTARIOPlayerData.Instance.isExcavate = ExcavateType.ExcavateFinsh;
+				SEHPlayerData.Instance.totalTime = 0;
+				SEHPlayerData.Instance.isExcavate = ExcavateType.ExcavateFinsh;
 				ExcavateAnimation ("happy");
 				Treasure.gameObject.SetActive (true);
 				ButtonChange ("gain");
-				ZALTARIOPlayerData.Instance.pIsFirstExcavate = false;
-				ZALTARIOPlayerData.Instance.Save();
+				SEHPlayerData.Instance.pIsFirstExcavate = false;
+				SEHPlayerData.Instance.Save();
 			}
 			else
 			{
 				if(SingletonNoMono<SystemCaller>.Instance.LanguageSelect() == 1)
 				{
-					if(ZALTARIOPlayerData.Instance.pCoin >= 500)
+					if(SEHPlayerData.Instance.pCoin >= 500)
 					{
-						ZALTARIOPlayerData.Instance.pCoin -=500;
-						coinText.SetText (ZALTARIOPlayerData.Instance.pCoin.ToString ());
+						SEHPlayerData.Instance.pCoin -=500;
+						coinText.SetText (SEHPlayerData.Instance.pCoin.ToString ());
 						ImmediatelyGet();
 					}
 					else
@@ -708,12 +708,12 @@ public class ZALTARIOExcavateMine : UIBoxBase,IPurchase {
 
 	public void ImmediatelyGet()
 	{
-		ZALTARIOPlayerData.Instance.totalTime = 0;
-		ZALTARIOPlayerData.Instance.isExcavate = ExcavateType.ExcavateFinsh;
+		SEHPlayerData.Instance.totalTime = 0;
+		SEHPlayerData.Instance.isExcavate = ExcavateType.ExcavateFinsh;
 		ExcavateAnimation ("happy");
 		Treasure.gameObject.SetActive (true);
 		ButtonChange ("gain");
-		ZALTARIOPlayerData.Instance.Save();
+		SEHPlayerData.Instance.Save();
 	}
 
 	public void onPurchaseSuccessed(int type)

@@ -15,16 +15,16 @@ using System.Collections.Generic;
 		}
 	}
 
-	public class ShowZALTARIOGetPanel
+	public class ShowSEHGetPanel
 	{
-		public ShowZALTARIOGetPanel()
+		public ShowSEHGetPanel()
 		{
 			
 		}
 
 		public void Init(Dictionary<int, int> _dict,string _path , GetShopGoodInfo.GoodDelegate _goodDelegate = null)
 		{
-			ZALTARIOGetPanel _zaltaRioGetPanelGS = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<ZALTARIOGetPanel>(new GetShopGoodInfo(_dict,_path,_goodDelegate));
+			SEHGetPanel _zaltaRioGetPanelGS = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<SEHGetPanel>(new GetShopGoodInfo(_dict,_path,_goodDelegate));
 			if(null != _zaltaRioGetPanelGS)
 			{
 				_zaltaRioGetPanelGS.Show();
@@ -41,7 +41,7 @@ using System.Collections.Generic;
 		
 		public void Init(Dictionary<int, int> _dict,string _path , GetShopGoodInfo.GoodDelegate _goodDelegate = null)
 		{
-			ZALTARIOGetPanel _zaltaRioGetPanelGS = UIManager.Instance.CreateAndGetUIPage<ZALTARIOGetPanel>(new GetShopGoodInfo(_dict,_path,_goodDelegate));
+			SEHGetPanel _zaltaRioGetPanelGS = UIManager.Instance.CreateAndGetUIPage<SEHGetPanel>(new GetShopGoodInfo(_dict,_path,_goodDelegate));
 			if(null != _zaltaRioGetPanelGS)
 			{
 				_zaltaRioGetPanelGS.Show();

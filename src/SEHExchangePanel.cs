@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
 
-public class ZALTARIOExchangePanel : UIBoxBase {
+public class SEHExchangePanel : UIBoxBase {
 
 	private UIButton btnClose;
 
@@ -24,7 +24,7 @@ public class ZALTARIOExchangePanel : UIBoxBase {
 
 	public int number = 1;
 
-	public ZALTARIOExchangePanel ()
+	public SEHExchangePanel ()
 	{
 		
 	}
@@ -84,8 +84,8 @@ public class ZALTARIOExchangePanel : UIBoxBase {
 
 	void UpdateNumber()
 	{
-		textDiamonds.SetText (ZALTARIOPlayerData.Instance.pDiamond.ToString());
-		textGolds.SetText (ZALTARIOPlayerData.Instance.pCoin.ToString());
+		textDiamonds.SetText (SEHPlayerData.Instance.pDiamond.ToString());
+		textGolds.SetText (SEHPlayerData.Instance.pCoin.ToString());
 	}
 
 	void ButtonClick(GameObject _obj)
@@ -131,14 +131,14 @@ public class ZALTARIOExchangePanel : UIBoxBase {
 		else if (_obj == btnExchange.gameObject)
 		{
 			//兑换金币
-			if (ZALTARIOPlayerData.Instance.pCoin > (number * 100))
+			if (SEHPlayerData.Instance.pCoin > (number * 100))
 			{
-				ZALTARIOPlayerData.Instance.pCoin -= (number * 100);
+				SEHPlayerData.Instance.pCoin -= (number * 100);
 				Dictionary<int, int> goodDictionary = new Dictionary<int, int>();
 				goodDictionary.Add(2, number);
 
 				//实例化公用面板
-				ShowZALTARIOGetPanel _ShowZALTARIOGetPanel = new ShowZALTARIOGetPanel();
+				ShowSEHGetPanel _ShowZALTARIOGetPanel = new ShowSEHGetPanel();
 				_ShowZALTARIOGetPanel.Init(goodDictionary, "Image/ZALTARIOBeCurrent/");
 				UpdateNumber ();
 			}

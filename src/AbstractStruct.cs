@@ -1,0 +1,6 @@
+/// <summary>
+/// 界面间传递的数据基类
+/// </summary>
+public class AbstractStruct
+{
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// 动画状态机基类：注册后每帧检查动画状态，播完时退出
+/// </summary>
+public abstract class AnimationBase
+{
+    protected string mAnimationName;
+    protected int mStateInfo;
+    protected float mExitTime = 1f;
+    protected bool mFSMFlag;
+    protected Animator mBaseAnimator;
+    protected SEHCharacter mCharacter;
+
+    public void Enter(Animator animator, SEHCharacter character)
+    {
+        mBaseAnimator = animator;
+        mCharacter = character;
+        mFSMFlag = true;
+    }
+
+    public virtual void Execute(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
+    {
+    }
+
+    public virtual void Exit()
+    {
+    }
+}

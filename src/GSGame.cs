@@ -1,0 +1,66 @@
+using UnityEngine;
+
+/// <summary>
+/// 游戏状态：加载"GameScreen"，创建场景里的物体（场景管理、镜头、手势输入、玩家）和游戏界面
+/// </summary>
+public class GSGame : GameState
+{
+    private const string SCENE_NAME = "GameScreen";
+    private const string ROAD_PATH = "Prefabs/GameScene/Road/";
+
+    public GSGame()
+    {
+        mGameMode = EGameMode.NormalGame;
+        mGameState = EGameState.GSGame;
+    }
+
+    public override void JumpGS()
+    {
+        base.JumpGS();
+        SEHCharacterManager.Instance.Release();
+        SEHEffectManage.Instance.Release();
+        ParamTable table = new ParamTable();
+        table.SetString(SCENE_TAG, SCENE_NAME);
+        GameSceneManager.Instance.LoadAsyncScene(table);
+    }
+
+    protected override System.Collections.IEnumerator OnPreloadingRes()
+    {
+        GameSceneManager.Instance.SetTargetProcess(30);
+        SEHGameData.Reset();
+        foreach (int id in ConfigDataT<SEHCharacterData>.dataMap.Keys)
+        {
+            SEHCharacterManager.Instance.AddPlayerResObj(id.ToString(), Resources.Load(SEHCharacterManager.CHARACTE_PREFAB_PATH + id));
+        }
+        yield return null;
+
+        // 场景里的物体
+        GameObject sceneObj = new GameObject("SEHSceneManager");
+        SEHSceneManager sceneManager = sceneObj.AddComponent<SEHSceneManager>();
+        sceneManager.pSkyBoxLogic = new SkyBoxLogic();
+        for (int style = 1; style <= 3; style++)
+        {
+            string name = "Road" + style + "_0";
+            sceneManager.AddRoadResObj(name, Resources.Load(ROAD_PATH + name));
+        }
+
+        GameObject cameraObj = new GameObject("Main Camera");
+        cameraObj.AddComponent<SmoothFollow>();
+        cameraObj.AddComponent<SEHCameraManage>();
+
+        new GameObject("InputGesture").AddComponent<InputGesture>();
+        GameSceneManager.Instance.SetTargetProcess(80);
+        yield return null;
+    }
+
+    protected override void OnFinishLoadingScene()
+    {
+        base.OnFinishLoadingScene();
+        SEHCharacterManager.Instance.CreatePlayer();
+        SEHRunningPanel panel = CreateAndGetUIPage<SEHRunningPanel>();
+        if (null != panel)
+        {
+            panel.Show();
+        }
+    }
+}

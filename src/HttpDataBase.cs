@@ -1,0 +1,6 @@
+/// <summary>
+/// 网络数据包基类
+/// </summary>
+public class HttpDataBase
+{
+}

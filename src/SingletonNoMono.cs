@@ -1,0 +1,19 @@
+/// <summary>
+/// 非MonoBehaviour单例
+/// </summary>
+public class SingletonNoMono<T> where T : class, new()
+{
+    private static T mInstance;
+
+    public static T Instance
+    {
+        get
+        {
+            if (mInstance == null)
+            {
+                mInstance = new T();
+            }
+            return mInstance;
+        }
+    }
+}
