@@ -341,7 +341,7 @@ public class SEHExcavateMine : UIBoxBase,IPurchase {
 			time = 0;
 		}
 
-		if (SEHPlayerData.Instance.isExcavate == ExcavateType.NoExcavate)
+		if (SEHPlayerData.Instance.isExcavate == ExcavateType.Excavateing)
 		{
 			excavateTime += Time.deltaTime;
 			if (excavateTime > 1)
@@ -467,7 +467,7 @@ public class SEHExcavateMine : UIBoxBase,IPurchase {
 		}
 		else
 		{
-			if(SEHPlayerData.Instance.isExcavate == ExcavateType.NoExcavate)
+			if(SEHPlayerData.Instance.isExcavate == ExcavateType.Excavateing)
 			{
 				ButtonChange("gain");
 				ExcavateAnimation("happy");
