@@ -58,7 +58,7 @@ public class ExcavateMineTests : GameTest
             d.SetExcavateTime(DateTime.Now.AddHours(-4));
         });
         StartToMainMenu();
-        Assert.Contains("ImagePlaint", Screen);
+        Assert.Contains("Mineral [-]\n        ImagePlaint [-]", Screen);
 
         // 结算界面 BtnMineral 的路径
         GameStateManager.Instance.ChangeGS<GSExcavateMine>();
