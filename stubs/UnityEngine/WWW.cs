@@ -10,7 +10,16 @@ namespace UnityEngine
 {
     public sealed class WWW : IDisposable
     {
-        static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
+        // the proxy setting (http_proxy) is read at each request, not once per process
+        static readonly HttpClient client = new HttpClient(new HttpClientHandler { Proxy = new EnvProxy() }) { Timeout = TimeSpan.FromSeconds(30) };
+
+        sealed class EnvProxy : System.Net.IWebProxy
+        {
+            static string Setting => Environment.GetEnvironmentVariable("http_proxy") ?? Environment.GetEnvironmentVariable("HTTP_PROXY");
+            public System.Net.ICredentials Credentials { get; set; }
+            public Uri GetProxy(Uri destination) => string.IsNullOrEmpty(Setting) ? destination : new Uri(Setting);
+            public bool IsBypassed(Uri host) => string.IsNullOrEmpty(Setting);
+        }
         volatile bool done;
         string err;
         byte[] data;
