@@ -139,7 +139,7 @@ public class SEHExchangePanel : UIBoxBase {
 
 				//实例化公用面板
 				ShowSEHGetPanel _ShowZALTARIOGetPanel = new ShowSEHGetPanel();
-				_ShowZALTARIOGetPanel.Init(goodDictionary, "Image/ZALTARIOBeCurrent/");
+				_ShowZALTARIOGetPanel.Init(goodDictionary, "Image/SEHBeCurrent/");
 				UpdateNumber ();
 			}
 			else
