@@ -139,7 +139,7 @@ public class SEHExchangePanel : UIBoxBase {
 
 				//实例化公用面板
 				ShowSEHGetPanel _ShowZALTARIOGetPanel = new ShowSEHGetPanel();
-				_ShowZALTARIOGetPanel.Init(goodDictionary, "Image/SEHBeCurrent/");
+				_ShowZALTARIOGetPanel.Init(goodDictionary, "Image/ZALTARIOBeCurrent/");
 				UpdateNumber ();
 			}
 			else
