@@ -8,6 +8,8 @@ public class GSGame : GameState
     private const string SCENE_NAME = "GameScreen";
     private const string ROAD_PATH = "Prefabs/GameScene/Road/";
 
+    private SmoothFollow m_SmoothFollow;
+
     public GSGame()
     {
         mGameMode = EGameMode.NormalGame;
@@ -45,7 +47,7 @@ public class GSGame : GameState
         }
 
         GameObject cameraObj = new GameObject("Main Camera");
-        cameraObj.AddComponent<SmoothFollow>();
+        m_SmoothFollow = cameraObj.AddComponent<SmoothFollow>();
         cameraObj.AddComponent<SEHCameraManage>();
 
         new GameObject("InputGesture").AddComponent<InputGesture>();
@@ -57,6 +59,10 @@ public class GSGame : GameState
     {
         base.OnFinishLoadingScene();
         SEHCharacterManager.Instance.CreatePlayer();
+        SEHCharacter player = SEHCharacterManager.Instance.pPlayer;
+        m_SmoothFollow.target = player.transform;
+        // 开跑
+        player.pCharacterLogic.SetBehaviorStatus(ESEHCharacterMotion.Run);
         SEHRunningPanel panel = CreateAndGetUIPage<SEHRunningPanel>();
         if (null != panel)
         {

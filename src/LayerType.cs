@@ -5,7 +5,7 @@ public enum LayerType
 {
     Player = 9,
     Obstacle = 10,
-    StrikeAI = 11,
+    StrikeAI = 21,
     Road = 13,
     RoadTop = 18,
 }
