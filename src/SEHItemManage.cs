@@ -15,6 +15,8 @@ public class SEHItemManage
     private List<GameObject> m_lstItem = new List<GameObject>();
     private List<SEHPointData> m_lstAIPoint = new List<SEHPointData>();
     private List<Vector3> m_lstCoinPos = new List<Vector3>();
+    // 当前布局已创建的物品（每块路都会调用 DelayedCreateItem）
+    private HashSet<SEHItemData> m_setCreatedItem = new HashSet<SEHItemData>();
 
     public List<SEHPointData> pLstAIPoint
     {
@@ -104,6 +106,10 @@ public class SEHItemManage
         }
         for (int i = 0; i < items.Count; i++)
         {
+            if (!m_setCreatedItem.Add(items[i]))
+            {
+                continue;
+            }
             CreateItem(items[i].name, items[i].param, roadPos + ParseVector(items[i].pos), items[i].angle);
             if (i % CREATE_PER_FRAME == CREATE_PER_FRAME - 1)
             {
@@ -142,6 +148,7 @@ public class SEHItemManage
     {
         m_lstAIPoint.Clear();
         m_lstCoinPos.Clear();
+        m_setCreatedItem.Clear();
     }
 
     /// <summary>
