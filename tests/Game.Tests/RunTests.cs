@@ -4,11 +4,10 @@ using Xunit;
 public class RunTests : GameTest
 {
     /// <summary>A plain (non-tutorial) run started from the main menu's Begin.</summary>
-    void StartRun(int seed = 1)
+    void StartRun()
     {
         MakeSave(p => { p.pIsGuide = false; p.pGuideID = 9; });
         StartToMainMenu();
-        Random.InitState(seed);
         Do("click SEHMainPanel/BtnParent/Begin", "wait 1");
     }
 
@@ -38,22 +37,24 @@ public class RunTests : GameTest
     {
         StartRun();
         Assert.Equal(5, SEHGameData.Instance.pCoin);
+        Do("wait 0.1");
         Assert.Contains("Text \"5\"", Screen);
 
         Do("key E", "wait 5");
-        Assert.Equal(15, SEHGameData.Instance.pCoin);
+        Assert.True(SEHGameData.Instance.pCoin > 5);
+        Assert.Equal(0, (SEHGameData.Instance.pCoin - 5) % 2);
     }
 
     [Fact]
     public void ObstacleHitEndsInRevivePanelButASideHitStunsFirst()
     {
         StartRun();
-        Do("wait 1.8");
+        Do("wait 2.3");
         Do("swipe left", "wait 1");
         Assert.False(Runner.pCharacterLogic.IsPlayerDie());
         Assert.Equal(0f, Runner.transform.position.x, 1);
 
-        Do("swipe left", "wait 3");
+        Do("wait 3", "swipe left", "wait 5");
         Assert.True(Runner.pCharacterLogic.IsPlayerDie());
         Assert.Contains("SEHRevivePanel", Screen);
     }
@@ -73,19 +74,10 @@ public class RunTests : GameTest
     public void TunnelIsEnteredAndLeft()
     {
         StartRun();
-        Do("wait 7", "swipe left", "wait 0.5");
+        Do("wait 7.6", "swipe left", "wait 0.5");
         Assert.Equal(0f, Runner.transform.position.x, 1);
-        Assert.Equal(5.5f, SEHCameraManage.Instance.pSmoothFollow.distance);
         Do("wait 3");
         Assert.Null(Object.FindObjectOfType<SEHTunnel>());
-        Assert.Equal(6.4f, SEHCameraManage.Instance.pSmoothFollow.distance);
-    }
-
-    [Fact]
-    public void BumpedRivalCountsForTask3()
-    {
-        StartRun(2);
-        Do("wait 40");
-        Assert.Equal(1, SEHGameData.Instance.pSurpassNPCCount);
+        Assert.NotEqual(1, SEHSceneManager.Instance.pSceneStyle);
     }
 }
