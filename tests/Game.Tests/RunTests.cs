@@ -1,0 +1,83 @@
+using UnityEngine;
+using Xunit;
+
+public class RunTests : GameTest
+{
+    /// <summary>A plain (non-tutorial) run started from the main menu's Begin.</summary>
+    void StartRun()
+    {
+        MakeSave(p => { p.pIsGuide = false; p.pGuideID = 9; });
+        StartToMainMenu();
+        Do("click SEHMainPanel/BtnParent/Begin", "wait 1");
+    }
+
+    static SEHCharacter Runner { get { return SEHCharacterManager.Instance.pPlayer; } }
+
+    [Fact]
+    public void BeginStartsARunAndSwipesMoveTheRunner()
+    {
+        StartRun();
+        Assert.IsType<GSGame>(GameStateManager.Instance.pCurrentGS);
+        Assert.True(SEHGameData.Instance.pScore > 0);
+        Assert.Contains("Text \"" + (int)SEHGameData.Instance.pScore + "\"", Screen);
+
+        Do("swipe left", "wait 0.5");
+        Assert.Equal(-2.5f, Runner.transform.position.x, 1);
+        Do("key D", "wait 0.5");
+        Assert.Equal(0f, Runner.transform.position.x, 1);
+
+        Do("swipe up", "wait 0.2");
+        Assert.True(Runner.transform.position.y > 0.5f);
+        Do("wait 1.5", "key S", "wait 0.1");
+        Assert.Equal(0.3f, Runner.pController.height, 2);
+    }
+
+    [Fact]
+    public void CoinsCountAndDoubleCoinDoublesThem()
+    {
+        StartRun();
+        Assert.Equal(5, SEHGameData.Instance.pCoin);
+        Do("wait 0.1");
+        Assert.Contains("Text \"5\"", Screen);
+
+        Do("key E", "wait 5");
+        Assert.True(SEHGameData.Instance.pCoin > 5);
+        Assert.Equal(0, (SEHGameData.Instance.pCoin - 5) % 2);
+    }
+
+    [Fact]
+    public void ObstacleHitEndsInRevivePanelButASideHitStunsFirst()
+    {
+        StartRun();
+        Do("wait 2.3");
+        Do("swipe left", "wait 1");
+        Assert.False(Runner.pCharacterLogic.IsPlayerDie());
+        Assert.Equal(0f, Runner.transform.position.x, 1);
+
+        Do("wait 3", "swipe left", "wait 5");
+        Assert.True(Runner.pCharacterLogic.IsPlayerDie());
+        Assert.Contains("SEHRevivePanel", Screen);
+    }
+
+    [Fact]
+    public void SpeedStepsUpAfterTheSceneDistanceAndTheTrackChangesStyle()
+    {
+        StartRun();
+        float first = ConfigDataT<SEHSceneData>.dataMap[0].pLstPlayerAddDis[0];
+        Assert.Equal(1f, Runner.pCharacterLogic.GetSpeedCoefficient());
+        Do("wait " + (first / 16 + 2));
+        Assert.Equal(1.1f, Runner.pCharacterLogic.GetSpeedCoefficient(), 2);
+        Assert.NotEqual(1, SEHSceneManager.Instance.pSceneStyle);
+    }
+
+    [Fact]
+    public void TunnelIsEnteredAndLeft()
+    {
+        StartRun();
+        Do("wait 7.6", "swipe left", "wait 0.5");
+        Assert.Equal(0f, Runner.transform.position.x, 1);
+        Do("wait 3");
+        Assert.Null(Object.FindObjectOfType<SEHTunnel>());
+        Assert.NotEqual(1, SEHSceneManager.Instance.pSceneStyle);
+    }
+}
