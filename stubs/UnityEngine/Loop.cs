@@ -56,6 +56,7 @@ namespace UnityEngine
 
         public static void Reset()
         {
+            Random.InitState(0);
             foreach (var g in Scene.objects.ToArray())
                 if (!g.destroyed && g.transform.parentT == null) Scene.DestroyNow(g);
             foreach (var g in Scene.objects.ToArray()) if (!g.destroyed) Scene.DestroyNow(g);

@@ -54,7 +54,12 @@ public class RunTests : GameTest
         Assert.False(Runner.pCharacterLogic.IsPlayerDie());
         Assert.Equal(0f, Runner.transform.position.x, 1);
 
-        Do("wait 3", "swipe left", "wait 5");
+        // the left lane holds an obstacle in every layout: keep to it until it is hit
+        for (int i = 0; i < 20 && !Runner.pCharacterLogic.IsPlayerDie(); i++)
+        {
+            Do("swipe left", "wait 0.5");
+        }
+        Do("wait 3");
         Assert.True(Runner.pCharacterLogic.IsPlayerDie());
         Assert.Contains("SEHRevivePanel", Screen);
     }
