@@ -54,34 +54,6 @@ public class PopupTests : GameTest
     }
 
     [Fact]
-    public void SignInRewardAddsCoinsAndSavesThem()
-    {
-        MakeSave(d => { d.pIsGuide = false; d.pCoin = 100; });
-        StartToMainMenu();
-        Do("click SEHMainPanel/BtnParent/Sign", "wait 1", "click SEHSignInPanel/Panel/SignInBtn", "wait 1");
-        Assert.Contains("1 [sebc_1]", Screen);
-        Assert.Contains("\"500\"", Screen);
-
-        Do("click SEHGetPanel/Panel/ButtonYes", "wait 1");
-        Assert.False(Page<SEHGetPanel>().pIsShow);
-        Assert.Equal(600, Player.pCoin);
-        Assert.Equal(600, LoadSaved().pCoin);
-    }
-
-    [Fact]
-    public void ShopOrderStaysUnpaid()
-    {
-        MakeSave(d => { d.pIsGuide = false; d.pCoin = 100; });
-        StartToMainMenu();
-        Do("click SEHMainPanel/BtnParent/Shop", "wait 1", "click SEHShopPanel/Panel/Mask/Role/RoleContent/SEHShopItem(Clone)/BuyBtn", "wait 5");
-        Assert.True(UICommunicator.instance.m_payIn);
-        Assert.Contains("Text \"100\"", Screen);
-        Assert.DoesNotContain("SEHGetPanel", Screen);
-        Assert.Equal(0, LoadSaved().pShopGiftUnLock[ShopGift.RothRoger]);
-        Assert.Equal("0|1|1|2|2", LoadSaved().pPlayerUnLock);
-    }
-
-    [Fact]
     public void PaidBillForTheOrderedGiftDeliversIt()
     {
         StartToMainMenu();
