@@ -79,7 +79,6 @@ public abstract class GameTest : IDisposable
         EngineLoop.Reset();
         foreach (Type type in typeof(GameInterface).Assembly.GetTypes())
         {
-            Type target = type;
             for (Type t = type; t != null; t = t.BaseType)
             {
                 if (t.IsGenericType && !t.ContainsGenericParameters)
