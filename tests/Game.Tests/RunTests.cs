@@ -81,8 +81,37 @@ public class RunTests : GameTest
         StartRun();
         Do("wait 7.6", "swipe left", "wait 0.5");
         Assert.Equal(0f, Runner.transform.position.x, 1);
+        SmoothFollow camera = SEHCameraManage.Instance.pSmoothFollow;
+        Assert.Equal(5.5f, camera.distance, 1);
+        Assert.Equal(2.2f, camera.height, 1);
         Do("wait 3");
         Assert.Null(Object.FindObjectOfType<SEHTunnel>());
         Assert.NotEqual(1, SEHSceneManager.Instance.pSceneStyle);
+        Assert.Equal(6.4f, camera.distance, 1);
+        Assert.Equal(5f, camera.height, 1);
+    }
+
+    [Fact]
+    public void RunningIntoAGiftBoxOpensItsOffer()
+    {
+        StartRun();
+        Do("swipe right", "wait 1.2");
+        Assert.Contains("SEHGiftPanel", Screen);
+        Assert.Contains("lbmc_20", Screen);
+        Assert.Equal(1, Player.pGameGift);
+    }
+
+    [Fact]
+    public void TheFirstRivalRunsOffAndTheNextFallsBackAndIsBumped()
+    {
+        StartRun();
+        Do("wait 27");
+        Assert.Single(SEHCharacterManager.Instance.pLstAIPlayer);
+        Do("wait 43");
+        Assert.Empty(SEHCharacterManager.Instance.pLstAIPlayer);
+        Assert.Equal(0, SEHGameData.Instance.pSurpassNPCCount);
+        Do("wait 58");
+        Assert.Equal(1, SEHGameData.Instance.pSurpassNPCCount);
+        Assert.False(Runner.pCharacterLogic.IsPlayerDie());
     }
 }
