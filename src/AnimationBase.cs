@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 动画状态机基类：注册后每帧检查动画状态，播完时退出
+/// 动画状态机基类：动画状态播完时退出
 /// </summary>
 public abstract class AnimationBase
 {
@@ -11,13 +11,6 @@ public abstract class AnimationBase
     protected bool mFSMFlag;
     protected Animator mBaseAnimator;
     protected SEHCharacter mCharacter;
-
-    public void Enter(Animator animator, SEHCharacter character)
-    {
-        mBaseAnimator = animator;
-        mCharacter = character;
-        mFSMFlag = true;
-    }
 
     public virtual void Execute(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {

@@ -1,32 +1,10 @@
-using System.Collections.Generic;
-using UnityEngine;
-
 /// <summary>
-/// 动画状态机管理：已注册的状态机每帧执行
+/// 动画状态机管理。状态类（SEH*_FSM）在Unity里是动画状态上的行为，这里不运行它们：
+/// 受伤、回头动画的结束由角色逻辑自己检查（SEHCharacterAnimator.ResetHurtTo/ResetHeadBackTo），其余状态退出时只复位触发器
 /// </summary>
 public class AnimatorFSMManager : SingletonNoMono<AnimatorFSMManager>
 {
-    private List<AnimationBase> mList = new List<AnimationBase>();
-
-    public void RegisterNotify(AnimationBase fsm, Animator animator, SEHCharacter character)
-    {
-        fsm.Enter(animator, character);
-        if (!mList.Contains(fsm))
-        {
-            mList.Add(fsm);
-        }
-    }
-
     public void UnRegisterNotify(AnimationBase fsm)
     {
-        mList.Remove(fsm);
-    }
-
-    public void Update(Animator animator)
-    {
-        foreach (AnimationBase fsm in mList.ToArray())
-        {
-            fsm.Execute(animator, animator.GetCurrentAnimatorStateInfo(0), 0);
-        }
     }
 }

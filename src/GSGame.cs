@@ -48,6 +48,8 @@ public class GSGame : GameState
 
         GameObject cameraObj = new GameObject("Main Camera");
         m_SmoothFollow = cameraObj.AddComponent<SmoothFollow>();
+        // 平时的跟随距离（出隧道时 TunnelOutTrigger 恢复的值）
+        m_SmoothFollow.distance = 6.4f;
         cameraObj.AddComponent<SEHCameraManage>();
 
         new GameObject("InputGesture").AddComponent<InputGesture>();

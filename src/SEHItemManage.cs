@@ -28,7 +28,7 @@ public class SEHItemManage
         get { return m_lstCoinPos; }
     }
 
-    public static Vector3 ParseVector(string text)
+    private static Vector3 ParseVector(string text)
     {
         if (string.IsNullOrEmpty(text))
         {

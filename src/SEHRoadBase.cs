@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 路段：跑过后一段时间销毁
+/// 路段：跑过后隐藏，再次创建同名路段时复用
 /// </summary>
 public class SEHRoadBase : MonoBehaviour
 {
@@ -16,9 +16,17 @@ public class SEHRoadBase : MonoBehaviour
         m_fTime += Time.deltaTime;
     }
 
+    /// <summary>
+    /// 玩家身后的路段：放置够久就隐藏，留给 CreateRoad 复用；隐藏了一块返回true
+    /// </summary>
     public bool DestoryLogic()
     {
-        return m_fTime >= DESTROY_TIME;
+        if (!gameObject.activeSelf || m_fTime < DESTROY_TIME)
+        {
+            return false;
+        }
+        gameObject.SetActive(false);
+        return true;
     }
 
     public void ResetTime()
