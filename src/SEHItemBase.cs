@@ -25,7 +25,7 @@ public class SEHItemBase : MonoBehaviour
     {
         for (int i = 0; i < m_lstMaterial.Count; i++)
         {
-            m_lstMaterial[i].SetVector("_Offset", offset);
+            m_lstMaterial[i].SetVector("_QOffset", offset);
         }
     }
 }
