@@ -284,6 +284,13 @@ namespace UnityEngine
             if (!o.destroyed && !pending.Contains(o)) pending.Add(o);
         }
 
+        internal static bool DestroyPending(Transform t)
+        {
+            if (pending.Count == 0) return false;
+            for (; t != null; t = t.parentT) if (pending.Contains(t.go)) return true;
+            return false;
+        }
+
         internal static void DestroyNow(Object o)
         {
             if (o.destroyed) return;

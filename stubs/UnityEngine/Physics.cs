@@ -71,7 +71,8 @@ namespace UnityEngine
         struct Box { public Collider c; public Vector3 min, max; }
         static Dictionary<long, (Collider, Collider)> touching = new Dictionary<long, (Collider, Collider)>();
 
-        static bool Usable(Collider c) => !c.destroyed && c.enabled && c.go.activeInHierarchy;
+        // an object whose Destroy is pending takes no part: in Unity it is gone before the next physics step
+        static bool Usable(Collider c) => !c.destroyed && c.enabled && c.go.activeInHierarchy && !Scene.DestroyPending(c.transform);
 
         static List<Box> Boxes()
         {
