@@ -26,6 +26,8 @@ public class GameSceneManager : SingletonNoMono<GameSceneManager>
 
     private IEnumerator LoadScene(GameState state, string sceneName)
     {
+        // 换场景时恢复时间（结算时礼包暂停的时间不带到下一场景）
+        Time.timeScale = 1;
         mLoadingPanel = UIManager.Instance.CreateAndGetUIPage<CJLoadingPanel>();
         mLoadingPanel.Show();
         SetTargetProcess(0);
