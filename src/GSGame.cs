@@ -19,11 +19,7 @@ public class GSGame : GameState
     public override void JumpGS()
     {
         base.JumpGS();
-        SEHCharacterManager.Instance.Release();
-        SEHEffectManage.Instance.Release();
-        ParamTable table = new ParamTable();
-        table.SetString(SCENE_TAG, SCENE_NAME);
-        GameSceneManager.Instance.LoadAsyncScene(table);
+        LoadScene(SCENE_NAME);
     }
 
     protected override System.Collections.IEnumerator OnPreloadingRes()

@@ -14,11 +14,7 @@ public class GSMain : GameState
     public override void JumpGS()
     {
         base.JumpGS();
-        SEHCharacterManager.Instance.Release();
-        SEHEffectManage.Instance.Release();
-        ParamTable table = new ParamTable();
-        table.SetString(SCENE_TAG, SCENE_NAME);
-        GameSceneManager.Instance.LoadAsyncScene(table);
+        LoadScene(SCENE_NAME);
     }
 
     protected override System.Collections.IEnumerator OnPreloadingRes()

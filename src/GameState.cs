@@ -45,6 +45,18 @@ public class GameState
     {
     }
 
+    /// <summary>
+    /// 释放上个场景的角色和特效，加载场景
+    /// </summary>
+    protected void LoadScene(string sceneName)
+    {
+        SEHCharacterManager.Instance.Release();
+        SEHEffectManage.Instance.Release();
+        ParamTable table = new ParamTable();
+        table.SetString(SCENE_TAG, sceneName);
+        GameSceneManager.Instance.LoadAsyncScene(table);
+    }
+
     public T CreateAndGetUIPage<T>(object data = null, UIBoxBase prePanel = null) where T : UIBoxBase
     {
         if (!mPageTypes.Contains(typeof(T)))

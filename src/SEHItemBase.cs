@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 赛道物品基类
+/// 赛道物品基类：每帧把与玩家的距离交给Trigger
 /// </summary>
 public class SEHItemBase : MonoBehaviour
 {
@@ -15,6 +15,11 @@ public class SEHItemBase : MonoBehaviour
 
     public virtual void Update()
     {
+        SEHCharacter player = SEHCharacterManager.Instance.pPlayer;
+        if (player != null)
+        {
+            Trigger(transform.position - player.transform.position);
+        }
     }
 
     public virtual void Trigger(Vector3 dis)
