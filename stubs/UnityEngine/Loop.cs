@@ -37,7 +37,7 @@ namespace UnityEngine
                 try { Run(list, "FixedUpdate"); } finally { Time.inFixed = false; }
             }
             if (fixedAccum > Time.fixedDeltaTime) fixedAccum = 0;
-            Physics.DetectTriggers();
+            if (Time.timeScale > 0) Physics.DetectTriggers();   // no physics step while time stands still
             Run(list, "LateUpdate");
             Scene.EndOfFrame();
         }
