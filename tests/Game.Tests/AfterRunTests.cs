@@ -3,27 +3,19 @@ using Xunit;
 
 public class AfterRunTests : GameTest
 {
-    static SEHCharacter Runner { get { return SEHCharacterManager.Instance.pPlayer; } }
-
     /// <summary>A plain run from the menu, kept to the left lane until an obstacle kills the runner.</summary>
     void RunToDeath(System.Action<SEHPlayerData> edit)
     {
-        MakeSave(p => { p.pIsGuide = false; p.pGuideID = 9; edit(p); });
-        StartToMainMenu();
-        Do("click SEHMainPanel/BtnParent/Begin", "wait 3.3");
-        for (int i = 0; i < 20 && !Runner.pCharacterLogic.IsPlayerDie(); i++)
-        {
-            Do("swipe left", "wait 0.5");
-        }
-        Do("wait 3");
+        StartRun(edit);
+        Do("wait 2.3");
+        KeepToTheLeftLaneUntilHit();
     }
 
     [Fact]
     public void PauseStopsTimeNoResumesInSlowMotionYesQuitsToTheMenu()
     {
-        MakeSave(p => { p.pIsGuide = false; p.pGuideID = 9; });
-        StartToMainMenu();
-        Do("click SEHMainPanel/BtnParent/Begin", "wait 1", "click SEHRunningPanel/BtnPause");
+        StartRun();
+        Do("click SEHRunningPanel/BtnPause");
         float z = Runner.transform.position.z;
         Do("wait 1");
         Assert.Equal(0f, Time.timeScale);

@@ -37,6 +37,29 @@ public abstract class GameTest : IDisposable
         Do("wait 1", "click SEHAwaitPanel/Btn", "wait 2");
     }
 
+    /// <summary>A plain (non-tutorial) run started from the main menu's Begin.</summary>
+    protected void StartRun(Action<SEHPlayerData> edit = null)
+    {
+        MakeSave(p => { p.pIsGuide = false; p.pGuideID = 9; if (edit != null) edit(p); });
+        StartToMainMenu();
+        Do("click SEHMainPanel/BtnParent/Begin", "wait 1");
+    }
+
+    /// <summary>The left lane holds an obstacle in every layout: keep to it until it is hit.</summary>
+    protected void KeepToTheLeftLaneUntilHit()
+    {
+        for (int i = 0; i < 20 && !Runner.pCharacterLogic.IsPlayerDie(); i++)
+        {
+            Do("swipe left", "wait 0.5");
+        }
+        Do("wait 3");
+    }
+
+    protected static SEHCharacter Runner
+    {
+        get { return SEHCharacterManager.Instance.pPlayer; }
+    }
+
     protected void Restart()
     {
         ResetWorld();

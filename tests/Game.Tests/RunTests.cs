@@ -3,16 +3,6 @@ using Xunit;
 
 public class RunTests : GameTest
 {
-    /// <summary>A plain (non-tutorial) run started from the main menu's Begin.</summary>
-    void StartRun()
-    {
-        MakeSave(p => { p.pIsGuide = false; p.pGuideID = 9; });
-        StartToMainMenu();
-        Do("click SEHMainPanel/BtnParent/Begin", "wait 1");
-    }
-
-    static SEHCharacter Runner { get { return SEHCharacterManager.Instance.pPlayer; } }
-
     [Fact]
     public void BeginStartsARunAndSwipesMoveTheRunner()
     {
@@ -54,12 +44,7 @@ public class RunTests : GameTest
         Assert.False(Runner.pCharacterLogic.IsPlayerDie());
         Assert.Equal(0f, Runner.transform.position.x, 1);
 
-        // the left lane holds an obstacle in every layout: keep to it until it is hit
-        for (int i = 0; i < 20 && !Runner.pCharacterLogic.IsPlayerDie(); i++)
-        {
-            Do("swipe left", "wait 0.5");
-        }
-        Do("wait 3");
+        KeepToTheLeftLaneUntilHit();
         Assert.True(Runner.pCharacterLogic.IsPlayerDie());
         Assert.Contains("SEHRevivePanel", Screen);
     }
