@@ -13,38 +13,33 @@ public class SEHAudioManager : MonoSingleton<SEHAudioManager>
 
     public void PlayAudio(string name, bool loop, bool flag, AudioType type)
     {
-        AudioClip clip = Resources.Load<AudioClip>(AUDIO_PATH + name);
+        SEHPlayerData data = SEHPlayerData.Instance;
+        if ((type == AudioType.BgMusic ? data.pPlayerBgMusic : data.pPlayerSound) != "1")
+        {
+            return;
+        }
+        AudioSource source;
         if (type == AudioType.BgMusic)
         {
-            if (SEHPlayerData.Instance.pPlayerBgMusic != "1")
-            {
-                return;
-            }
             if (m_Background == null)
             {
                 m_Background = gameObject.AddComponent<AudioSource>();
             }
             m_Background.Stop();
-            m_Background.clip = clip;
-            m_Background.loop = loop;
-            m_Background.Play();
+            source = m_Background;
         }
         else
         {
-            if (SEHPlayerData.Instance.pPlayerSound != "1")
-            {
-                return;
-            }
-            AudioSource source = m_lstSound.Find(s => !s.isPlaying);
+            source = m_lstSound.Find(s => !s.isPlaying);
             if (source == null)
             {
                 source = gameObject.AddComponent<AudioSource>();
                 m_lstSound.Add(source);
             }
-            source.clip = clip;
-            source.loop = loop;
-            source.Play();
         }
+        source.clip = Resources.Load<AudioClip>(AUDIO_PATH + name);
+        source.loop = loop;
+        source.Play();
     }
 
     public void StopAudio(string name)
