@@ -300,7 +300,10 @@ public class ActivityOnlineCtl : MonoSingleton<ActivityOnlineCtl> {
 
 	IEnumerator EggProbability(string ACType,UrlType urlType, Action<int> i_saction = null)
 	{
+		sAction_inside = i_saction;
 		yield return 0;
+		Activity_JsonData = JsonMapper.ToJson(PhoneBasePowerJson(ACType));
+		yield return StartCoroutine(PostData(urlType));
 	}
 
 	public void EggAwardID(int ID,Action<bool> _saction = null)
@@ -369,7 +372,10 @@ public class ActivityOnlineCtl : MonoSingleton<ActivityOnlineCtl> {
 
 	IEnumerator ZhuanPanProbability(string ACType,UrlType urlType, Action<int> i_saction = null)
 	{
+		sAction_inside = i_saction;
 		yield return 0;
+		Activity_JsonData = JsonMapper.ToJson(PhoneBasePowerJson(ACType));
+		yield return StartCoroutine(PostData(urlType));
 	}
 
 	//向后台发送获奖结果

@@ -89,6 +89,19 @@ public class ActivityServerTests : GameTest, IDisposable
     }
 
     [Fact]
+    public void RouletteOddsRequestPostsThePowerJsonAndKeepsTheWeights()
+    {
+        ActivityOnlineCtl ctl = ActivityOnlineCtl.Instance;
+        bool? asked = null;
+        ctl.ZhuanPanProbabilityPowerState(ok => asked = ok);
+        WaitFor(() => asked != null);
+        Assert.True(asked);
+        Assert.Equal(new List<int> { 13, 13, 13, 13, 12, 12, 12, 12 }, ctl.l_Probability);
+        Assert.Contains("\"ActivityType\":\"ZhuanPan\"", Served("act=click"));
+        Assert.DoesNotContain("userType", Served("act=click"));
+    }
+
+    [Fact]
     public void WithTheServerStoppedEachCallEndsOnItsErrorPath()
     {
         StopServer();
