@@ -537,7 +537,7 @@ public class SEHMainPanel : UIBoxBase, IRefreshPlayerData,IPurchase {
 			}
 		}else if(HighestScore>=55000&&HighestScore<=65000)
 		{
-			if (LastScore<=55000) {
+			if (LastScore<55000) {
 				SEHStageUpPanel SEHStageUpPanel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<SEHStageUpPanel>();
 				SEHStageUpPanel.Show();
 				SEHPlayerData.Instance.pLastScroe = SEHPlayerData.Instance.pHighestScore;
@@ -569,7 +569,7 @@ public class SEHMainPanel : UIBoxBase, IRefreshPlayerData,IPurchase {
 			}
 		}else if(HighestScore>95000&&HighestScore<=115000)
 		{
-			if (LastScore<95000) {
+			if (LastScore<=95000) {
 				SEHStageUpPanel SEHStageUpPanel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<SEHStageUpPanel>();
 				SEHStageUpPanel.Show();
 				SEHPlayerData.Instance.pLastScroe = SEHPlayerData.Instance.pHighestScore;
