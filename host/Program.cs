@@ -65,13 +65,38 @@ public static class Program
 
     public static GameObject FindUI(string path)
     {
-        Transform target = UIManager.Instance.pRoot.transform.Find(path);
+        Transform target = UIManager.Instance.pRoot.transform;
+        foreach (string part in path.Split('/'))
+        {
+            target = target != null ? FindChild(target, part) : null;
+        }
         if (target == null || !target.gameObject.activeInHierarchy)
         {
             Console.WriteLine("no active UI object " + path);
             return null;
         }
         return target.gameObject;
+    }
+
+    /// <summary>
+    /// A child by name, as Transform.Find; "Name#N" is the N-th active child of that name, as the screen lists them.
+    /// </summary>
+    static Transform FindChild(Transform parent, string part)
+    {
+        int hash = part.LastIndexOf('#'), n;
+        if (hash < 0 || !int.TryParse(part.Substring(hash + 1), out n))
+        {
+            return parent.Find(part);
+        }
+        for (int i = 0; i < parent.childCount; i++)
+        {
+            Transform child = parent.GetChild(i);
+            if (child.name == part.Substring(0, hash) && child.gameObject.activeSelf && --n == 0)
+            {
+                return child;
+            }
+        }
+        return null;
     }
 
     public static void Click(string path)
