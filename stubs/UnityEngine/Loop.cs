@@ -10,6 +10,7 @@ namespace UnityEngine
     public static class EngineLoop
     {
         public const float FrameStep = 1f / 30f;
+        public const float FixedStep = 0.02f;   // Unity's default fixed time step
         static float fixedAccum;
 
         public static void Step()
@@ -71,12 +72,14 @@ namespace UnityEngine
             Resources.ClearCache();
             Time.Reset();
             fixedAccum = 0;
+            LightmapSettings.lightmaps = new LightmapData[0];
         }
 
         public static string PrintScreen() => Screen.Print();
 
         public static void UnloadScene()
         {
+            LightmapSettings.lightmaps = new LightmapData[0];
             foreach (var g in Scene.objects.ToArray())
                 if (!g.destroyed && g.transform.parentT == null && !g.keepOnLoad) Object.Destroy(g);
         }
@@ -95,7 +98,7 @@ namespace UnityEngine
         public static float realtimeSinceStartup => (float)ut;
         public static int frameCount { get; private set; }
         public static float timeScale { get => scale; set => scale = value < 0 ? 0 : value; }
-        public static float fixedDeltaTime { get; set; } = EngineLoop.FrameStep;
+        public static float fixedDeltaTime { get; set; } = EngineLoop.FixedStep;
 
         internal static void BeginFrame()
         {
@@ -104,7 +107,7 @@ namespace UnityEngine
             ut += EngineLoop.FrameStep;
             t += dt;
         }
-        internal static void Reset() { t = ut = 0; frameCount = 0; scale = 1; dt = EngineLoop.FrameStep; fixedDeltaTime = EngineLoop.FrameStep; }
+        internal static void Reset() { t = ut = 0; frameCount = 0; scale = 1; dt = EngineLoop.FrameStep; fixedDeltaTime = EngineLoop.FixedStep; }
     }
 
     public class YieldInstruction { }

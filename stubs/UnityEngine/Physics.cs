@@ -48,7 +48,12 @@ namespace UnityEngine
         public float height { get; set; } = 2;
         public float radius { get; set; } = 0.5f;
         public bool isGrounded => false;
-        public void Move(Vector3 motion) { transform.position += motion; }
+        public void Move(Vector3 motion)
+        {
+            WorldBox(out var min, out _);
+            transform.position += motion;
+            if (motion.y < 0) Physics.StopOnFloor(this, min.y);
+        }
         internal override void LocalBox(out Vector3 c, out Vector3 s) { c = center; s = new Vector3(2 * radius, Math.Max(height, 2 * radius), 2 * radius); }
         internal override void CopyFrom(Component src, Func<object, object> remap)
         {
@@ -132,6 +137,18 @@ namespace UnityEngine
         }
 
         internal static void Clear() => touching.Clear();
+
+        // a controller moving down stops on the top of a solid (non-trigger) collider that it meets below it
+        internal static void StopOnFloor(CharacterController cc, float oldBottom)
+        {
+            cc.WorldBox(out var mn, out var mx);
+            float top = float.NegativeInfinity;
+            foreach (var b in Boxes())
+                if (!b.c.isTrigger && !Related(b.c.transform, cc.transform) && b.max.y <= oldBottom + 1e-4f && b.max.y > mn.y
+                    && b.min.x < mx.x && mn.x < b.max.x && b.min.z < mx.z && mn.z < b.max.z)
+                    top = Math.Max(top, b.max.y);
+            if (top > float.NegativeInfinity) cc.transform.position += new Vector3(0, top - mn.y, 0);
+        }
 
         public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity)
         {

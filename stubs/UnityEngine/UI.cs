@@ -158,6 +158,7 @@ namespace UnityEngine.UI
                     foreach (var c in g.comps)
                         if (c is AudioSource a && a.loop && a.isPlaying && a.clip != null) music.Add(a.clip.name);
             sb.Append("music: ").Append(music.Count == 0 ? "-" : string.Join(", ", music)).Append('\n');
+            if (LightmapSettings.lightmaps.Length > 0) sb.Append("fog: ").Append(RenderSettings.fogColor).Append('\n');   // a scene that set its lighting
             if (Audio.sounds.Count > 0) sb.Append("sounds: ").Append(string.Join(", ", Audio.sounds)).Append('\n');
             Audio.sounds.Clear();
             return sb.ToString();
