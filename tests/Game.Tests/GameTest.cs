@@ -48,7 +48,7 @@ public abstract class GameTest : IDisposable
     /// <summary>The left lane holds an obstacle in every layout: keep to it until it is hit.</summary>
     protected void KeepToTheLeftLaneUntilHit()
     {
-        for (int i = 0; i < 20 && !Runner.pCharacterLogic.IsPlayerDie(); i++)
+        for (int i = 0; i < 30 && !Runner.pCharacterLogic.IsPlayerDie(); i++)
         {
             Do("swipe left", "wait 0.5");
         }

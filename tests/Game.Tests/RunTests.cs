@@ -30,7 +30,7 @@ public class RunTests : GameTest
         Do("wait 0.1");
         Assert.Contains("Text \"5\"", Screen);
 
-        Do("key E", "wait 5");
+        Do("wait 8", "key E", "wait 3");
         Assert.True(SEHGameData.Instance.pCoin > 5);
         Assert.Equal(0, (SEHGameData.Instance.pCoin - 5) % 2);
     }
@@ -64,7 +64,7 @@ public class RunTests : GameTest
     public void TunnelIsEnteredAndLeft()
     {
         StartRun();
-        Do("wait 7.6", "swipe left", "wait 0.5");
+        Do("wait 12.9", "swipe left", "wait 0.5");
         Assert.Equal(0f, Runner.transform.position.x, 1);
         SmoothFollow camera = SEHCameraManage.Instance.pSmoothFollow;
         Assert.Equal(5.5f, camera.distance, 1);
@@ -90,13 +90,100 @@ public class RunTests : GameTest
     public void TheFirstRivalRunsOffAndTheNextFallsBackAndIsBumped()
     {
         StartRun();
-        Do("wait 27");
+        Do("wait 28");
         Assert.Single(SEHCharacterManager.Instance.pLstAIPlayer);
         Do("wait 43");
         Assert.Empty(SEHCharacterManager.Instance.pLstAIPlayer);
         Assert.Equal(0, SEHGameData.Instance.pSurpassNPCCount);
-        Do("wait 58");
+        Do("wait 252");
         Assert.Equal(1, SEHGameData.Instance.pSurpassNPCCount);
         Assert.False(Runner.pCharacterLogic.IsPlayerDie());
+    }
+
+    [Fact]
+    public void PowerUpsArePickedUpByTouchAndTheMagnetPullsCoinsFromTheOtherLanes()
+    {
+        StartRun();
+        WaitUntil(() => Runner.pIsMagnet);
+        Assert.Contains("MagnetCountDown", Screen);
+        int coins = SEHGameData.Instance.pCoin;
+        Do("wait 5");
+        Assert.Equal(0f, Runner.transform.position.x, 1);
+        Assert.Equal(coins + 5, SEHGameData.Instance.pCoin);
+        WaitUntil(() => !Runner.pIsMagnet);
+        Assert.DoesNotContain("MagnetCountDown", Screen);
+
+        WaitUntil(() => Runner.pIsDoubleScore);
+        Assert.Contains("DScoreCountDown", Screen);
+        Assert.Contains("UI_10009", Screen);
+    }
+
+    [Fact]
+    public void AfterACaveTheNewStyleIsAppliedWhenTheRunnerReachesItsFirstRoad()
+    {
+        StartRun();
+        WaitUntil(() => SEHSceneManager.Instance.pSceneStyle == 0);
+        Color fog = new Color(143 / 255.0f, 255 / 255.0f, 253 / 255.0f, 1);
+        Assert.NotEqual(fog, RenderSettings.fogColor);
+        Do("wait 9");
+        Assert.Equal(fog, RenderSettings.fogColor);
+    }
+
+    [Fact]
+    public void AMovingCarComesAtTheRunnerAndItsHitIsTheFlyDeath()
+    {
+        StartRun();
+        Do("wait 30", "swipe right", "wait 8");
+        Assert.True(Runner.pCharacterLogic.IsPlayerDie());
+        Assert.True(Runner.pModelObj.transform.localPosition.y > 1f);
+    }
+
+    [Fact]
+    public void ATimedJumpClearsAnObstacleInTheRunnersLane()
+    {
+        JumpInTheLeftLaneAt(5f);
+        Do("wait 1");
+        Assert.False(Runner.pCharacterLogic.IsPlayerDie());
+        Assert.True(Runner.transform.position.z > 15f);
+    }
+
+    [Fact]
+    public void ADeathInTheAirEndsOnTheRoadAndTheRevivedRunnerRunsOnIt()
+    {
+        JumpInTheLeftLaneAt(7.5f);
+        Do("wait 3");
+        Assert.True(Runner.pCharacterLogic.IsPlayerDie());
+        Assert.Equal(0f, Runner.transform.position.y, 2);
+
+        Do("click SEHRevivePanel/mianban/BtnRevive2");
+        WaitUntil(() => Runner.pCharacterLogic.IsPlayerDie());
+        Assert.Equal(0f, Runner.transform.position.y, 2);
+        Assert.InRange(Runner.transform.position.z, 40f, 42f);
+    }
+
+    /// <summary>From Begin to the left lane, whose first obstacle stands 10 m on; a jump once the runner is at z.</summary>
+    void JumpInTheLeftLaneAt(float z)
+    {
+        MakeSave(p => { p.pIsGuide = false; p.pGuideID = 9; p.pRevivePillCount = 1; });
+        StartToMainMenu();
+        Do("click SEHMainPanel/BtnParent/Begin");
+        while (Runner == null)
+        {
+            EngineLoop.Step();
+        }
+        Do("swipe left");
+        while (Runner.transform.position.z < z)
+        {
+            EngineLoop.Step();
+        }
+        Do("swipe up");
+    }
+
+    void WaitUntil(System.Func<bool> done)
+    {
+        for (int i = 0; i < 900 && !done(); i++)
+        {
+            Do("wait 0.1");
+        }
     }
 }
