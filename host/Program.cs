@@ -36,6 +36,11 @@ public static class Program
         }
         Console.WriteLine("> " + line);
         string[] parts = line.Split(new char[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+        if (parts.Length < 2 && parts[0] != "screen")
+        {
+            Console.WriteLine(parts[0] + ": missing argument");
+            return;
+        }
         switch (parts[0])
         {
             case "wait":

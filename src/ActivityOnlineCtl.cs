@@ -668,6 +668,7 @@ public class ActivityOnlineCtl : MonoSingleton<ActivityOnlineCtl> {
 		else{
 			AnalyzeJsonData(www.text,uType);
 		}
+		www.Dispose();
 		
 		yield return 0;
 	}
@@ -761,7 +762,7 @@ public class ActivityOnlineCtl : MonoSingleton<ActivityOnlineCtl> {
 		case UrlType.UrlTouShu:
 			if(sAction != null)
 			{
-				sAction(true);
+				sAction(!content.Contains("NoJsonContent"));
 			}
 			break;
 

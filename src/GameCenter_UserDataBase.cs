@@ -1,7 +1,7 @@
 public class GameCenter_UserDataBase : HttpDataBase
 {
-    public uint phone;
+    public string phone;
     public string userid;
-    public uint imei;
+    public string imei;
 
 }

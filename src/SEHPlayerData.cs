@@ -418,7 +418,7 @@ public class SEHPlayerData: LocalDataBase<SEHPlayerData>
 			}
 		}
         Debug.LogError("GetRoleCapacityLevel is error");
-        return m_dicRoleCapacityLevel[string.Empty];
+        return m_dicRoleCapacityLevel[_roleName];
 	}
 
 	/// <summary>
@@ -476,7 +476,7 @@ public class SEHPlayerData: LocalDataBase<SEHPlayerData>
 			}
 		}
 		Debug.LogError("GetRoleMaxLevel is error");
-        return m_dicRoleMaxLevel[string.Empty];
+        return m_dicRoleMaxLevel[_roleName];
 	}
 	#endregion
 	
@@ -521,18 +521,22 @@ public class SEHPlayerData: LocalDataBase<SEHPlayerData>
 	public override void Load()
 	{
 		base.Load();
+		foreach(string name in new List<string>(m_dicRoleCapacityLevel.Keys))//存档中的各角色容量
+		{
+			m_dicRoleCapacityLevel[name] = GetRoleCapacityLevel(name);
+		}
 		if(string.IsNullOrEmpty(pDateDay))//第一次游戏保存当下时间
 		{
-			pDateDay = System.DateTime.Now.Day.ToString();
+			pDateDay = System.DateTime.Now.ToString("yyyy-MM-dd");
 		}
 		//每天刷新任务
-		if(pDateDay != System.DateTime.Now.Day.ToString())
+		if(pDateDay != System.DateTime.Now.ToString("yyyy-MM-dd"))
 		{
 			pMission1 = MissionType.NoFinsh;
 			pMission2 = MissionType.NoFinsh;
 			pMission3 = MissionType.NoFinsh;
 			pMission4 = MissionType.NoFinsh;
-			pDateDay = System.DateTime.Now.Day.ToString();
+			pDateDay = System.DateTime.Now.ToString("yyyy-MM-dd");
 
 			pMissionScore = 30000;
 			pScoreReward = 1000;

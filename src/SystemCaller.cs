@@ -867,7 +867,7 @@ public class SystemCaller : SingletonNoMono<SystemCaller>
     /// <param name="tp"></param>
     public void UnityExit(CJTipsPanel tp)
     {
-        tp.OnTipCancel = this.OnQuitConfirm;
+        tp.OnTipCancel = this.OnQuitCancle;
         tp.Show();
     }
     /// <summary>
@@ -875,7 +875,11 @@ public class SystemCaller : SingletonNoMono<SystemCaller>
     /// </summary>
     public void AndroidExit()
     {
-        mJavaObject.Call("QuitGame");
+        try
+        {
+            mJavaObject.Call("QuitGame");
+        }
+        catch (System.Exception ex) { }
     }
 
     /// <summary>

@@ -115,8 +115,7 @@ public class ActivityServerTests : GameTest, IDisposable
         ctl.ExchangeAction(ok => coded = ok);
         WaitFor(() => coded != null);
 
-        // the complaint's reply is never read: any answer, even none, calls back true
-        Assert.True(complained);
+        Assert.False(complained);
         Assert.False(ctl.b_Successful);
         Assert.Equal("", ctl.s_AwardPrize);
         Assert.Equal("0", ctl.s_status);

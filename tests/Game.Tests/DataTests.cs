@@ -34,7 +34,7 @@ public class DataTests : GameTest
         Assert.False(loaded.pIsSignIn);
         Assert.True(loaded.pIsFirstExcavate);
         Assert.Equal(MissionType.NoFinsh, loaded.pMission1);
-        Assert.Equal(DateTime.Now.Day.ToString(), loaded.pDateDay);
+        Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), loaded.pDateDay);
         Assert.Equal(77, loaded.pCoin);
     }
 

@@ -85,12 +85,13 @@ public class SignInTaskUpgradeTests : GameTest
     [Fact]
     public void UpgradeSpendsFragmentsAndRaisesTheLevel()
     {
-        StartPlayer(d => d.pMagnet = 35);
+        StartPlayer(d => { d.pMagnet = 35; d.pRoleCapacityLevel = "1101:1:1:1:1|2101:1:1:3:1|3101:1:1:1:1|4101:1:1:1:1|5101:1:1:1:1"; });
         Do("click SEHMainPanel/BtnParent/Role", "wait 2", "click SEHUpgradePanel/Up/Button", "wait 1");
         Assert.Contains("Button [-]\n        Text \"20\"\n        Text2 \"你有25\"", Screen);
         SEHPlayerData saved = LoadSaved();
         Assert.Equal(25, saved.pMagnet);
         Assert.Equal(2, saved.GetRoleCapacityLevel("1101").pMagnetLevel);
+        Assert.Equal(3, saved.GetRoleCapacityLevel("2101").pMagnetLevel);
     }
 
     [Fact]
