@@ -233,7 +233,7 @@ public class SEHExcavateMine : UIBoxBase,IPurchase {
 		totalList.Add(GoodType.DoubleCoin);
 		for(int i=0;i<2;i++)
 		{
-			int total = Random.Range (0, 3 - i);
+			int total = Random.Range (0, totalList.Count);
 			newItem.goodType = totalList [total];
 			newItem.number = Random.Range (5, 21);
 			mLisExcItem.Add (newItem);
@@ -243,7 +243,7 @@ public class SEHExcavateMine : UIBoxBase,IPurchase {
 
 	void RandomAnimation()
 	{
-		int rd = Random.Range (0, 2);
+		int rd = Random.Range (0, System.Array.IndexOf (animationName, thisanimationName) < 0 ? 3 : 2);
 		string[] namee = new string[3];
 		int j = 0;
 		for(int i=0;i<3;i++)
@@ -333,7 +333,7 @@ public class SEHExcavateMine : UIBoxBase,IPurchase {
 		time += Time.deltaTime;
 		if(time > timeRandom)
 		{
-			if(SEHPlayerData.Instance.isExcavate == ExcavateType.NoExcavate)
+			if(SEHPlayerData.Instance.isExcavate == ExcavateType.Excavateing)
 			{
 				RandomAnimation();
 			}

@@ -70,12 +70,13 @@ public class SEHExchangePanel : UIBoxBase {
 		number = 1;
 		textNumber.text = number.ToString (); 
 
+		textNumber.onValueChanged.RemoveAllListeners ();
 		textNumber.onValueChanged.AddListener((string a)=>
 		{
 				int value;
 				if (int.TryParse(textNumber.text, out value))
 				{
-					number = value;
+					number = Mathf.Clamp (value, 1, 99);
 				}
 				text.SetText((number*100).ToString());
 		});
@@ -131,7 +132,7 @@ public class SEHExchangePanel : UIBoxBase {
 		else if (_obj == btnExchange.gameObject)
 		{
 			//兑换金币
-			if (SEHPlayerData.Instance.pCoin > (number * 100))
+			if (SEHPlayerData.Instance.pCoin >= (number * 100))
 			{
 				SEHPlayerData.Instance.pCoin -= (number * 100);
 				Dictionary<int, int> goodDictionary = new Dictionary<int, int>();

@@ -1125,7 +1125,7 @@ public class SEHMainPanel : UIBoxBase, IRefreshPlayerData,IPurchase {
 		} else if (_obj == btnCoinCharge.gameObject) {
 			if (SEHPlayerData.Instance.pCoin >= coinNumber) {
 				SEHPlayerData.Instance.pCoin -= coinNumber;
-				AddPlayerUnLockCharge(UnityEngine.Random.Range(1, 3));
+				AddPlayerUnLockCharge(UnityEngine.Random.Range(1, 4));
 				updateScore();
 			} else {
 				if (SingletonNoMono<SystemCaller>.Instance.PublishMentGame() == 0) {
@@ -1142,7 +1142,7 @@ public class SEHMainPanel : UIBoxBase, IRefreshPlayerData,IPurchase {
 			
 			if (SEHPlayerData.Instance.pDiamond >= diamondNumber) {
 				SEHPlayerData.Instance.pDiamond -= diamondNumber;
-				AddPlayerUnLockCharge(UnityEngine.Random.Range(5, 10));
+				AddPlayerUnLockCharge(UnityEngine.Random.Range(5, 11));
 				updateScore();
 			} else {
 				if (SingletonNoMono<SystemCaller>.Instance.PublishMentGame() == 0) {

@@ -102,6 +102,8 @@ public class SEHNoticePanel : UIBoxBase
 		        {
                     text.SetText("是否退出？");
                 }
+                text.board.fontSize = 40;
+                text.board.alignment = TextAnchor.MiddleCenter;
                 yesBtn.gameObject.SetActive(true);
                 noBtn.gameObject.SetActive(true);
                 break;

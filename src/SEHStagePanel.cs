@@ -656,11 +656,11 @@ public class SEHStagePanel : UIBoxBase
         {
             endCoin = 11;
         }
-        else if (25000 < score && score <= 30000)
+        else if (25000 < score && score <= 35000)
         {
             endCoin = 12;
         }
-        else if (30000 < score && score <= 40000)
+        else if (35000 < score && score <= 40000)
         {
             endCoin = 13;
         }
@@ -669,11 +669,11 @@ public class SEHStagePanel : UIBoxBase
             endCoin = 14;
         }
         
-        else if (45000 < score && score <= 55000)
+        else if (45000 < score && score < 55000)
         {
             endCoin = 15;
         }
-        else if (55000 < score && score <= 65000)
+        else if (55000 <= score && score <= 65000)
         {
             endCoin = 16;
         }

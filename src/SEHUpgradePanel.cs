@@ -484,8 +484,8 @@ public class SEHUpgradePanel : UIBoxBase
         SEHUpgradeData set = ConfigDataT<SEHUpgradeData>.dataMap[0];
         //升级所需要的数量
         int levelPropNum = set.pLstUpgrade[_level - 1];
-        //判断数量是否足够
-        if (_number >= levelPropNum)
+        //判断数量是否足够，或已满级
+        if (_number >= levelPropNum || _level >= _maxLevel)
         {
             //可以升级
             if (_level < _maxLevel)

@@ -12,6 +12,10 @@ namespace UGUI
 
         public void PlayForward()
         {
+            if (tweenFactor >= 1f)
+            {
+                tweenFactor = 0f;
+            }
             enabled = true;
         }
 

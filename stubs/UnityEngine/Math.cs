@@ -179,6 +179,7 @@ namespace UnityEngine
         public static float Min(float a, float b) => a < b ? a : b;
         public static float Max(float a, float b) => a > b ? a : b;
         public static float Clamp01(float v) => v < 0 ? 0 : v > 1 ? 1 : v;
+        public static int Clamp(int value, int min, int max) => value < min ? min : value > max ? max : value;
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
         public static float Repeat(float t, float length) { float r = t - (float)Math.Floor(t / length) * length; return r >= length ? 0 : r; }
         public static float LerpAngle(float a, float b, float t)

@@ -49,6 +49,27 @@ public class ExcavateMineTests : GameTest
     }
 
     [Fact]
+    public void IdleMineKeepsItsImageWhileADigCyclesItsAnimations()
+    {
+        OpenMine(d => { d.pHoeCount = 1; });
+        Do("wait 7");
+        Assert.Contains("NoExcavate [-]", Screen);
+
+        Do("click SEHExcavateMine/Bottom/StartBtn");
+        var shown = new System.Collections.Generic.HashSet<string>();
+        for (int i = 0; i < 20; i++)
+        {
+            Do("wait 1");
+            string screen = Screen;
+            foreach (string name in new[] { "front", "middle", "back" })
+            {
+                if (screen.Contains("    " + name + " [-]")) shown.Add(name);
+            }
+        }
+        Assert.True(shown.Count > 1);
+    }
+
+    [Fact]
     public void FinishedDigChestAddsDiamondsAndFragments()
     {
         MakeSave(d =>

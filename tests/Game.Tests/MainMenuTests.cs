@@ -35,7 +35,7 @@ public class MainMenuTests : GameTest
         Do("click SEHMainPanel/Right", "wait 1", "click SEHMainPanel/PowerUnlockPanel/CoinCharge", "wait 0.2");
         SEHPlayerData saved = LoadSaved();
         Assert.Equal(4000, saved.pCoin);
-        Assert.InRange(saved.pDicPlayerUnLockCharge["2101"], 96, 97);
+        Assert.InRange(saved.pDicPlayerUnLockCharge["2101"], 96, 98);   // 1~3%
         Assert.Equal(25, saved.pMultiplyScore);
         Assert.Contains("Text \"4000\"", Screen);
 

@@ -107,7 +107,7 @@ public class ShopTests : GameTest
     [Fact]
     public void ExchangeShowsSorryTextsAtTheLimitAndWhenCoinsAreShort()
     {
-        MakePlayer(300);
+        MakePlayer(299);
         OpenExchange();
         Do("type " + Kuang + "Number 97", "type " + Kuang + "Number abc", "click " + Kuang + "Add/Image");
         Assert.Contains("Text \"9800\"", Screen);   // abc ignored: 97 + 1
@@ -117,9 +117,21 @@ public class ShopTests : GameTest
         Do("click SEHExchangePanel/Panel/Panel");
         Assert.False(Shown("SEHExchangePanel/Panel/SorryCase"));
 
-        Do("type " + Kuang + "Number 3", "click " + Kuang + "Button");   // 300 is not more than 300
+        Do("type " + Kuang + "Number 3", "click " + Kuang + "Button");   // 299 is short of 300
         Assert.True(Shown("SEHExchangePanel/Panel/SorryCase/Text2"));
         Assert.False(Shown("SEHGetPanel"));
-        Assert.Equal(300, LoadSaved().pCoin);
+        Assert.Equal(299, LoadSaved().pCoin);
+    }
+
+    [Fact]
+    public void ExchangeKeepsATypedNumberWithinOneTo99()
+    {
+        MakePlayer(20000);
+        OpenExchange();
+        Do("type " + Kuang + "Number 150");
+        Assert.Contains("Text \"9900\"", Screen);
+        Do("type " + Kuang + "Number 0", "click " + Kuang + "Button", "wait 0.1");
+        Assert.Equal(19900, LoadSaved().pCoin);
+        Assert.Equal(6, LoadSaved().pDiamond);
     }
 }
