@@ -17,7 +17,7 @@ public class ItemCar : SEHItemBase
         }
         else
         {
-            m_fSpeed = float.Parse(param);
+            m_fSpeed = float.Parse(param, System.Globalization.CultureInfo.InvariantCulture);
         }
         MeshRenderer _mr = null;
         if (m_lstMaterial.Count == 0)

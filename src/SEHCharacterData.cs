@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 /// <summary>
 ///SEH_Character_Data_
 /// 角色数据
@@ -34,7 +35,7 @@ public class SEHCharacterData : ConfigDataT<SEHCharacterData>
                 float[] arr = new float[strArr.Length];
                 for (int i = 0; i < strArr.Length; i++)
                 {
-                    arr[i] = float.Parse(strArr[i]);
+                    arr[i] = float.Parse(strArr[i], CultureInfo.InvariantCulture);
                 }
                 mLstSideMoveSpeed = new List<float>(arr);
             }
@@ -54,7 +55,7 @@ public class SEHCharacterData : ConfigDataT<SEHCharacterData>
                 float[] arr = new float[strArr.Length];
                 for (int i = 0; i < strArr.Length; i++)
                 {
-                    arr[i] = float.Parse(strArr[i]);
+                    arr[i] = float.Parse(strArr[i], CultureInfo.InvariantCulture);
                 }
                 mLstRunAnimSpeed = new List<float>(arr);
             }
@@ -74,7 +75,7 @@ public class SEHCharacterData : ConfigDataT<SEHCharacterData>
                 float[] arr = new float[strArr.Length];
                 for (int i = 0; i < strArr.Length; i++)
                 {
-                    arr[i] = float.Parse(strArr[i]);
+                    arr[i] = float.Parse(strArr[i], CultureInfo.InvariantCulture);
                 }
                 mLstSpeedCoefficient = new List<float>(arr);
             }

@@ -862,6 +862,7 @@ public class SEHCharacterLogic
 		{
 			mDieType = _dieType;
 			mCurVelocity = Vector3.zero;
+			m_bIsDie = true;
 
 			//死亡载体
 			if(mDieType == EDieType.Fly)
@@ -939,6 +940,7 @@ public class SEHCharacterLogic
 			mCharacter.pAnimator.speed = mCharacter.pCharacterData.pLstRunAnimSpeed[m_iAddSpeedID];
 			//重置行为状态
 			mBehaviorStatus = ESEHCharacterMotion.Run;
+			m_bIsDie = false;
 			//重置站位
 			Vector3 pos = mCharacter.transform.position;
 			mCharacter.transform.position = new Vector3(m_fThreeRoadPos[m_iCurRoadPosID],pos.y,pos.z);

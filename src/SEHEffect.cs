@@ -198,7 +198,10 @@ public class SEHEffectWarpSetManage
                 pLstMaterial[i].ChangeShaderOffset(_offset);
             }
         }
-        pLstMaterial.Clear();
+        for (int i = _lstRemoveIndex.Count - 1; i >= 0; i--)
+        {
+            pLstMaterial.RemoveAt(_lstRemoveIndex[i]);
+        }
     }
 }
 

@@ -27,7 +27,7 @@ public class SEHRoleTimeData : ConfigDataT<SEHRoleTimeData>
                 float[] arr = new float[strArr.Length];
                 for (int i = 0; i < strArr.Length; i++)
                 {
-                    arr[i] = float.Parse(strArr[i]);
+                    arr[i] = float.Parse(strArr[i], System.Globalization.CultureInfo.InvariantCulture);
                 }
                 mLstTime = new List<float>(arr);
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 /// <summary>
 ///SEH_Ganme_Data_
 /// 场景数据
@@ -27,7 +28,7 @@ public class SEHSceneData : ConfigDataT<SEHSceneData>
                 float[] arr = new float[strArr.Length];
                 for (int i = 0; i < strArr.Length; i++)
                 {
-                    arr[i] = float.Parse(strArr[i]);
+                    arr[i] = float.Parse(strArr[i], CultureInfo.InvariantCulture);
                 }
                 mLstChangeRoadTime = new List<float>(arr);
             }
@@ -48,7 +49,7 @@ public class SEHSceneData : ConfigDataT<SEHSceneData>
                 float[] arr = new float[strArr.Length];
                 for (int i = 0; i < strArr.Length; i++)
                 {
-                    arr[i] = float.Parse(strArr[i]);
+                    arr[i] = float.Parse(strArr[i], CultureInfo.InvariantCulture);
                 }
                 mLstPlayerAddDis = new List<float>(arr);
             }

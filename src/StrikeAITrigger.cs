@@ -17,6 +17,10 @@ public class StrikeAITrigger :MonoBehaviour
 		{
             foreach(var ai in SEHCharacterManager.Instance.pLstAIPlayer)
             {
+                if (ai.gameObject != other.gameObject)
+                {
+                    continue;
+                }
                 SEHGameData.Instance.pSurpassNPCCount++;
                 ((SEHAIPlayer)(ai.pCharacterLogic)).BlowFly();
                 break;

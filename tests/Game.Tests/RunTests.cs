@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -58,6 +59,23 @@ public class RunTests : GameTest
         Do("wait " + (first / 16 + 2));
         Assert.Equal(1.1f, Runner.pCharacterLogic.GetSpeedCoefficient(), 2);
         Assert.NotEqual(1, SEHSceneManager.Instance.pSceneStyle);
+    }
+
+    [Fact]
+    public void OnACommaDecimalLocaleTheSpeedStepsAsTheTableSays()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            StartRun();
+            Do("wait 15");
+            Assert.Equal(1.1f, Runner.pCharacterLogic.GetSpeedCoefficient(), 2);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]
@@ -159,6 +177,16 @@ public class RunTests : GameTest
         WaitUntil(() => Runner.pCharacterLogic.IsPlayerDie());
         Assert.Equal(0f, Runner.transform.position.y, 2);
         Assert.InRange(Runner.transform.position.z, 40f, 42f);
+    }
+
+    [Fact]
+    public void TheRunnerReadsAsDeadFromTheHitUntilTheRevive()
+    {
+        JumpInTheLeftLaneAt(7.5f);
+        Do("wait 3");
+        Assert.True(Runner.pCharacterLogic.pIsDie);
+        Do("click SEHRevivePanel/mianban/BtnRevive2");
+        Assert.False(Runner.pCharacterLogic.pIsDie);
     }
 
     /// <summary>From Begin to the left lane, whose first obstacle stands 10 m on; a jump once the runner is at z.</summary>
