@@ -92,7 +92,7 @@ public class SEHAiManage : MonoBehaviour{
         List<SEHCharacter> aiList = SEHCharacterManager.Instance.pLstAIPlayer;
         if (SEHSceneManager.Instance == null) return;
         if (SEHSceneManager.Instance.pItemManage == null) return;
-        List<Vector3> posList = SEHSceneManager.Instance.pItemManage.pLstCoinPos;
+        List<Vector3> posList = new List<Vector3>(SEHSceneManager.Instance.pItemManage.pLstCoinPos);
         bool IsRemove = false;
         foreach (Vector3 pRoleFoot in posList)
         {

@@ -166,10 +166,10 @@ public class SEHCharacter : MonoBehaviour {
 	public void Init() {
 	    for (int i = 0; i < transform.childCount; i++)
 	    {
-            Animator _child = transform.GetChild(0).GetComponent<Animator>();
+            Animator _child = transform.GetChild(i).GetComponent<Animator>();
             if (_child != null)
             {
-                mModelObj = transform.GetChild(0).gameObject;
+                mModelObj = transform.GetChild(i).gameObject;
                 mAnimator = _child;
             }
 	    }

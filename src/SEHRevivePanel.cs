@@ -96,6 +96,7 @@ public class SEHRevivePanel : UIBoxBase , IPurchase
         }
 
         m_bIsChangeSettlement = false;
+        m_fTime = 0f;
         SEHGuideManage.Instance.OpenGuideRevive();
 
         PurchaseManager.Instance.RegisterNotify(this);

@@ -467,6 +467,11 @@ public class SEHSceneManager : MonoBehaviour {
 					tempList.Remove("3010");
 				}
 
+				if (SEHGuideManage.Instance.IsGuideGaming() && tempList.Contains("20000"))
+				{
+					tempList.Remove("20000");
+				}
+
 				if (tempList.Contains(m_strLastRandKey))
 				{
 					tempList.Remove(m_strLastRandKey);

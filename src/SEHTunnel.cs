@@ -134,6 +134,15 @@ public class SEHTunnel : MonoBehaviour {
 		}
 	}
 
+	// 销毁时释放材质副本
+	void OnDestroy()
+	{
+		foreach (Material iter in m_lstMaterial)
+		{
+			Destroy(iter);
+		}
+	}
+
 
 	// 是否跟随播放器
 	private bool m_bIsFollowPlayer = false;
