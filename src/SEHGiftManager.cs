@@ -25,7 +25,7 @@ public class SEHGiftManager : MonoBehaviour
                 {
                     return null;
                 }
-                var instanceShopManager = GameObject.Instantiate(resShopManager.pPrefab) as GameObject;
+                var instanceShopManager = GameObject.Instantiate(resShopManager.pPrefab);
                 resShopManager.Destroy();
                 if (null == instanceShopManager)
                 {
