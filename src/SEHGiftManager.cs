@@ -19,35 +19,35 @@ public class SEHGiftManager : MonoBehaviour
             if (null == mInstance)
             {
                 mInstance = new SEHGiftManager();
-                var strBSKShopManager = typeof(SEHGiftManager).ToString();
-                var resShopManager = ObjectLoader.LoadGameObject(string.Format("Prefabs/UI/SEH/{0}", strBSKShopManager), false);
-                if (resShopManager == null)
+                var strGiftManager = typeof(SEHGiftManager).ToString();
+                var resGiftManager = ObjectLoader.LoadGameObject(string.Format("Prefabs/UI/SEH/{0}", strGiftManager), false);
+                if (resGiftManager == null)
                 {
                     return null;
                 }
-                var instanceShopManager = GameObject.Instantiate(resShopManager.pPrefab);
-                resShopManager.Destroy();
-                if (null == instanceShopManager)
+                var instanceGiftManager = GameObject.Instantiate(resGiftManager.pPrefab);
+                resGiftManager.Destroy();
+                if (null == instanceGiftManager)
                 {
                     return null;
                 }
-                instanceShopManager.name = strBSKShopManager;
-                instanceShopManager.transform.localPosition = Vector3.zero;
-                instanceShopManager.transform.localRotation = Quaternion.identity;
-                instanceShopManager.transform.localScale = Vector3.one;
+                instanceGiftManager.name = strGiftManager;
+                instanceGiftManager.transform.localPosition = Vector3.zero;
+                instanceGiftManager.transform.localRotation = Quaternion.identity;
+                instanceGiftManager.transform.localScale = Vector3.one;
 
-                mInstance = instanceShopManager.GetComponent<SEHGiftManager>();
+                mInstance = instanceGiftManager.GetComponent<SEHGiftManager>();
                 if (null == mInstance)
                 {
-                    mInstance = instanceShopManager.AddComponent<SEHGiftManager>();
+                    mInstance = instanceGiftManager.AddComponent<SEHGiftManager>();
                 }
 
                 if (null == mInstance)
                 {
-                    GameObject.Destroy(instanceShopManager);
+                    GameObject.Destroy(instanceGiftManager);
                     return null;
                 }
-                GameObject.DontDestroyOnLoad(instanceShopManager);
+                GameObject.DontDestroyOnLoad(instanceGiftManager);
             }
 
             return mInstance;
