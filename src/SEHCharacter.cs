@@ -183,12 +183,12 @@ public class SEHCharacter : MonoBehaviour {
         }
 
 
-        mCamarePoint = transform.Find("CamarePoint") as Transform;
-        m_LSideTriggerOBj = (GameObject)transform.Find("LeftSideTrigger").gameObject;
-        m_RSideTriggerOBj = (GameObject)transform.Find("RightSideTrigger").gameObject;
+        mCamarePoint = transform.Find("CamarePoint");
+        m_LSideTriggerOBj = transform.Find("LeftSideTrigger").gameObject;
+        m_RSideTriggerOBj = transform.Find("RightSideTrigger").gameObject;
 
-        m_FrontTriggerOBj = (GameObject)transform.Find("FrontTrigger").gameObject;
-        m_StrikeAITriggerOBj = (GameObject)transform.Find("StrikeAITrigger").gameObject;
+        m_FrontTriggerOBj = transform.Find("FrontTrigger").gameObject;
+        m_StrikeAITriggerOBj = transform.Find("StrikeAITrigger").gameObject;
         m_FrontBoxCol = m_FrontTriggerOBj.GetComponent<BoxCollider>();
 
         mCharacterData = ConfigDataT<SEHCharacterData>.dataMap[int.Parse(gameObject.name)];

@@ -897,7 +897,7 @@ public class SEHCharacterLogic
 			SEHEffectManage.Instance.ClearAssignEffect(m_gFaintEffect,SEHEffectType.Game);
 
 			//显示结算面板
-			SEHRunningPanel runningPanel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<SEHRunningPanel>() as SEHRunningPanel;
+			SEHRunningPanel runningPanel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<SEHRunningPanel>();
 			if(SEHGuideManage.Instance.IsGuideSettlement())
 			{
 				runningPanel.ShowSettlementPanel();

@@ -48,7 +48,7 @@ public class SEHItemManage
             Debug.LogError("SEHItemManage: no item " + name);
             return null;
         }
-        GameObject item = Object.Instantiate(prefab) as GameObject;
+        GameObject item = Object.Instantiate(prefab);
         item.name = name;
         SEHItemBase itemBase = item.GetComponent<SEHItemBase>();
         if (itemBase != null)
