@@ -245,7 +245,7 @@ public class SEHAIPlayer : SEHCharacterLogic {
 		if (pPlayer.pCharacterLogic.IsPlayerDie()) {
 			return false;
 		}
-		if (mBehaviorStatus != 0 && mBehaviorStatus != ESEHCharacterMotion.WaveHand) {
+		if (mBehaviorStatus != ESEHCharacterMotion.None && mBehaviorStatus != ESEHCharacterMotion.WaveHand) {
 			float d = Mathf.Lerp(0f, _dis + 5f, 1f / m_fAccelerateTime) * Time.deltaTime;
 			Vector3 position = mCharacter.transform.position;
 			position.z += d;
@@ -265,7 +265,7 @@ public class SEHAIPlayer : SEHCharacterLogic {
 		if (pPlayer.pCharacterLogic.IsPlayerDie()) {
 			return;
 		}
-		if (mBehaviorStatus != 0 && mBehaviorStatus != ESEHCharacterMotion.WaveHand) {
+		if (mBehaviorStatus != ESEHCharacterMotion.None && mBehaviorStatus != ESEHCharacterMotion.WaveHand) {
 			float d = Mathf.Lerp(0f, m_fAndPlayerDis, 1f / m_fSlowDownTime) * Time.deltaTime;
 			Vector3 position = mCharacter.transform.position;
 			position.z -= d;

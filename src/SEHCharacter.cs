@@ -213,8 +213,8 @@ public class SEHCharacter : MonoBehaviour {
             m_LSideTriggerOBj.SetActive(false);
             m_RSideTriggerOBj.SetActive(false);
             m_StrikeAITriggerOBj.SetActive(false);
-            gameObject.layer = 21;
-            mModelObj.layer = 21;
+            gameObject.layer = (int)LayerType.StrikeAI;
+            mModelObj.layer = (int)LayerType.StrikeAI;
         }
         else
         {

@@ -279,7 +279,7 @@ public class SEHCharacterLogic
 		foreach(RaycastHit raycastHit in raycastHits)
 		{
 			//路面
-			if(raycastHit.transform.gameObject.layer == 13 || raycastHit.transform.gameObject.layer == 18)
+			if(raycastHit.transform.gameObject.layer == (int)LayerType.Road || raycastHit.transform.gameObject.layer == (int)LayerType.RoadTop)
 			{
 				m_fGroundHeight = raycastHit.point.y;
 				m_fGroundAngel = raycastHit.transform.eulerAngles.x;

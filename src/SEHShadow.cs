@@ -28,7 +28,7 @@ public class SEHShadow : MonoBehaviour
         List<float> _listPoints = new List<float>();
         for (int i = 0; i < _hits.Length; i++)
         {
-            if (_hits[i].transform.gameObject.layer == 13 || _hits[i].transform.gameObject.layer == 18)
+            if (_hits[i].transform.gameObject.layer == (int)LayerType.Road || _hits[i].transform.gameObject.layer == (int)LayerType.RoadTop)
             {
                 _listPoints.Add(_hits[i].point.y);
             }
