@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class SEHAniamtionBase : AnimationBase 
+public class SEHAnimationBase : AnimationBase 
 {
 	public override void Execute(Animator animator,AnimatorStateInfo stateInfo,int layerIndex)
 	{
@@ -23,7 +23,7 @@ public class SEHAniamtionBase : AnimationBase
 	}
 }
 
-public class SEHIdle_FSM : SEHAniamtionBase 
+public class SEHIdle_FSM : SEHAnimationBase 
 {
 	public SEHIdle_FSM()
 	{

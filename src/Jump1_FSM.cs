@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class SEHJump1_FSM : SEHAniamtionBase 
+public class SEHJump1_FSM : SEHAnimationBase 
 {
 	public SEHJump1_FSM()
 	{
@@ -9,7 +9,7 @@ public class SEHJump1_FSM : SEHAniamtionBase
 	}
 }
 
-public class SEHJump2_FSM : SEHAniamtionBase 
+public class SEHJump2_FSM : SEHAnimationBase 
 {
 	public SEHJump2_FSM()
 	{
@@ -18,7 +18,7 @@ public class SEHJump2_FSM : SEHAniamtionBase
 	}
 }
 
-public class SEHJump3_FSM : SEHAniamtionBase 
+public class SEHJump3_FSM : SEHAnimationBase 
 {
 	public SEHJump3_FSM()
 	{

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class SEHDie1_FSM : SEHAniamtionBase {
+public class SEHDie1_FSM : SEHAnimationBase {
 
 	public SEHDie1_FSM()
 	{

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class SEHDie2_FSM : SEHAniamtionBase {
+public class SEHDie2_FSM : SEHAnimationBase {
 
 	public SEHDie2_FSM()
 	{

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class SEHDrop_FSM : SEHAniamtionBase
+public class SEHDrop_FSM : SEHAnimationBase
 {
 	public SEHDrop_FSM()
 	{

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class SEHHeadBack1_FSM : SEHAniamtionBase 
+public class SEHHeadBack1_FSM : SEHAnimationBase 
 {
 	public SEHHeadBack1_FSM()
 	{

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class SEHHurt1_FSM : SEHAniamtionBase 
+public class SEHHurt1_FSM : SEHAnimationBase 
 {
 	public SEHHurt1_FSM()
 	{

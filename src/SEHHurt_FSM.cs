@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class SEHHurt_FSM : SEHAniamtionBase 
+public class SEHHurt_FSM : SEHAnimationBase 
 {
 	public SEHHurt_FSM()
 	{

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class SEHLeft_FSM : SEHAniamtionBase 
+public class SEHLeft_FSM : SEHAnimationBase 
 {
 	public SEHLeft_FSM()
 	{

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class SEHRight_FSM : SEHAniamtionBase 
+public class SEHRight_FSM : SEHAnimationBase 
 {
 	public SEHRight_FSM()
 	{

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class SEHRoll_FSM : SEHAniamtionBase 
+public class SEHRoll_FSM : SEHAnimationBase 
 {
 	public SEHRoll_FSM()
 	{

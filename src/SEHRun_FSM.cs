@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class SEHRun_FSM : SEHAniamtionBase 
+public class SEHRun_FSM : SEHAnimationBase 
 {
 	public SEHRun_FSM()
 	{

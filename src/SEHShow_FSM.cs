@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class SEHShow_FSM : SEHAniamtionBase 
+public class SEHShow_FSM : SEHAnimationBase 
 {
 	public SEHShow_FSM()
 	{

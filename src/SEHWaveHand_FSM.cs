@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class SEHWaveHand_FSM : SEHAniamtionBase 
+public class SEHWaveHand_FSM : SEHAnimationBase 
 {
 	public SEHWaveHand_FSM()
 	{
