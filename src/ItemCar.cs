@@ -24,12 +24,12 @@ public class ItemCar : SEHItemBase
         {
             for (int i = 0; i < transform.childCount; i++)
             {
-                Transform _child_chair = transform.GetChild(i).name == "Obstacle" ? transform.GetChild(i) : null;
-                if (_child_chair != null)
+                Transform _child_obstacle = transform.GetChild(i).name == "Obstacle" ? transform.GetChild(i) : null;
+                if (_child_obstacle != null)
                 {
-                    for (int j = 0; j < _child_chair.childCount; j++)
+                    for (int j = 0; j < _child_obstacle.childCount; j++)
                     {
-                        _mr = _child_chair.GetChild(j).GetComponent<MeshRenderer>();
+                        _mr = _child_obstacle.GetChild(j).GetComponent<MeshRenderer>();
                         if (_mr != null)
                         {
                             Material _mat = _mr.material;
