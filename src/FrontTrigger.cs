@@ -54,8 +54,8 @@ public class FrontTrigger : MonoBehaviour
 				SEHCameraManage.Instance.ColWallShake();
 
 				bool hasBarrier = false;
-				var brrier = other.gameObject.transform.parent != null ? other.gameObject.transform.parent.GetComponent<ItemCar>() : null;
-				if (brrier != null && !string.IsNullOrEmpty (brrier.param) && brrier.param != "0") {
+				var barrier = other.gameObject.transform.parent != null ? other.gameObject.transform.parent.GetComponent<ItemCar>() : null;
+				if (barrier != null && !string.IsNullOrEmpty (barrier.param) && barrier.param != "0") {
 					hasBarrier = true;
 				}
 
