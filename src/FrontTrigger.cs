@@ -45,11 +45,7 @@ public class FrontTrigger : MonoBehaviour
 				SEHRoadBase road = null;
 				if ( other.gameObject.transform.parent != null)
 				{
-					SEHRoadBase rd = other.gameObject.transform.parent.GetComponent<SEHRoadBase>();
-					if ( rd != null )
-					{
-						road = rd;
-					}
+					road = other.gameObject.transform.parent.GetComponent<SEHRoadBase>();
 				} 
 				SEHCameraManage.Instance.ColWallShake();
 
