@@ -33,15 +33,15 @@ public class SEHAiManage : MonoBehaviour{
             }
             GameObject go = SEHCharacterManager.Instance.CreateAIPlayer(strName);
             go.transform.position = new Vector3(0, 0.02f, _pos.z);
-            SEHAIPlayer m_AIPlayer = (SEHAIPlayer)SEHCharacterManager.Instance.pLstAIPlayer[0].pCharacterLogic;
-            m_AIPlayer.m_IsOpenAI = true;
-            m_AIPlayer.m_IsWithPlayerSpeed = true;
-            m_AIPlayer.SetBehaviorStatus(ESEHCharacterMotion.None);
-            m_AIPlayer.SetCurAiType(SEHAIPlayer.AIType.Wait);
+            SEHAIPlayer aiPlayer = (SEHAIPlayer)SEHCharacterManager.Instance.pLstAIPlayer[0].pCharacterLogic;
+            aiPlayer.m_IsOpenAI = true;
+            aiPlayer.m_IsWithPlayerSpeed = true;
+            aiPlayer.SetBehaviorStatus(ESEHCharacterMotion.None);
+            aiPlayer.SetCurAiType(SEHAIPlayer.AIType.Wait);
             if (UnityEngine.Random.Range(0, 2) == 0)
-                m_AIPlayer.SetChangeAiType(SEHAIPlayer.AIType.Catch);
+                aiPlayer.SetChangeAiType(SEHAIPlayer.AIType.Catch);
             else
-                m_AIPlayer.SetChangeAiType(SEHAIPlayer.AIType.CreateCoin);
+                aiPlayer.SetChangeAiType(SEHAIPlayer.AIType.CreateCoin);
             m_fCreateAIPlayerDis = 0.0f;
         }
     }
@@ -94,19 +94,19 @@ public class SEHAiManage : MonoBehaviour{
         if (SEHSceneManager.Instance.pItemManage == null) return;
         List<Vector3> posList = new List<Vector3>(SEHSceneManager.Instance.pItemManage.pLstCoinPos);
         bool IsRemove = false;
-        foreach (Vector3 pRoleFoot in posList)
+        foreach (Vector3 coinPos in posList)
         {
             if (IsRemove) break;
             foreach (SEHCharacter ai in aiList)
             {
-                float z = ai.transform.position.z - pRoleFoot.z; 
+                float z = ai.transform.position.z - coinPos.z; 
                 if (z > 5 && z < 10f)
                 {
-                    GameObject magnet = SEHSceneManager.Instance.pItemManage.CreateItem("ItemMoveCoin", string.Empty);
-                    magnet.transform.position = ai.transform.position + new Vector3(0, 2.2f, 0);
-                    magnet.GetComponent<ItemMoveCoin>().ChangeMoveAssignBehavior(pRoleFoot);
-                    posList.Remove(pRoleFoot);
-                    SEHSceneManager.Instance.pItemManage.pLstCoinPos.Remove(pRoleFoot);
+                    GameObject coin = SEHSceneManager.Instance.pItemManage.CreateItem("ItemMoveCoin", string.Empty);
+                    coin.transform.position = ai.transform.position + new Vector3(0, 2.2f, 0);
+                    coin.GetComponent<ItemMoveCoin>().ChangeMoveAssignBehavior(coinPos);
+                    posList.Remove(coinPos);
+                    SEHSceneManager.Instance.pItemManage.pLstCoinPos.Remove(coinPos);
                     return;
                     
                 }
