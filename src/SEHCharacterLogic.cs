@@ -39,7 +39,7 @@ public class SEHCharacterLogic
 	/// <summary>
 	/// 地面倾斜角度
 	/// </summary>
-	private float m_fGroundAngel;
+	private float m_fGroundAngle;
 
 	/// <summary>
 	/// 确认可以站立地面
@@ -174,7 +174,7 @@ public class SEHCharacterLogic
 	/// <summary>
 	/// 飞天总距离
 	/// </summary>
-	private float m_fFlySkyDinallyDis;
+	private float m_fFlySkyTotalDis;
 
 	/// <summary>
 	/// 眩晕效果
@@ -282,8 +282,8 @@ public class SEHCharacterLogic
 			if(raycastHit.transform.gameObject.layer == (int)LayerType.Road || raycastHit.transform.gameObject.layer == (int)LayerType.RoadTop)
 			{
 				m_fGroundHeight = raycastHit.point.y;
-				m_fGroundAngel = raycastHit.transform.eulerAngles.x;
-				if(m_fGroundAngel > 180f) m_fGroundAngel = 0f;
+				m_fGroundAngle = raycastHit.transform.eulerAngles.x;
+				if(m_fGroundAngle > 180f) m_fGroundAngle = 0f;
 				m_bIsGround = true;
 				
 				return true;
@@ -335,7 +335,7 @@ public class SEHCharacterLogic
 			case EFlySkyStatue.Fly:
 				LRLogic();
 				FlySkyMoveLogic();
-				if(m_fFlySkyDinallyDis >= 160f)
+				if(m_fFlySkyTotalDis >= 160f)
 				{
 					SEHCameraManage.Instance.ResetCameraPos();
 					SetFlySkyStatus(EFlySkyStatue.None);
@@ -409,7 +409,7 @@ public class SEHCharacterLogic
 				MoveLogic();
 			}
 		}
-		mCharacter.pController.Move((Quaternion.Euler(new Vector3(m_fGroundAngel,0,0))) * mCurVelocity);
+		mCharacter.pController.Move((Quaternion.Euler(new Vector3(m_fGroundAngle,0,0))) * mCurVelocity);
 	}
 
 	/// <summary>
@@ -599,7 +599,7 @@ public class SEHCharacterLogic
 		mCurVelocity.z = offset;
 		if(!mCharacter.pIsFlySky)
 		{
-			m_fFlySkyDinallyDis += offset;
+			m_fFlySkyTotalDis += offset;
 		}
 	}
 
@@ -698,16 +698,16 @@ public class SEHCharacterLogic
 	public void JumpBehavior()
 	{
 		//跳起上限
-		int childJumpCount = 1;
+		int maxJumpCount = 1;
 		if(mCharacter.pIsDoubleJump)
 		{
-			childJumpCount = 2;
+			maxJumpCount = 2;
 		}
 		
 		//第一次跳起是站地移起还是飞机移起
 		bool isJumpFirst = false;
 		
-		if(m_iJumpCount < childJumpCount)
+		if(m_iJumpCount < maxJumpCount)
 		{
 			if(m_iJumpCount == 0)
 			{
@@ -1041,11 +1041,11 @@ public class SEHCharacterLogic
 		{
 		case EFlySkyStatue.Jump:
 			m_fGroundHeight = -20000f;
-			m_fFlySkyDinallyDis = 0f;
+			m_fFlySkyTotalDis = 0f;
 			break;
 
 		case EFlySkyStatue.Fly:
-			m_fFlySkyDinallyDis = 0f;
+			m_fFlySkyTotalDis = 0f;
 			SEHCameraManage.Instance.CallStartDieMove(CameraMove.FlySky);
 			break;
 
