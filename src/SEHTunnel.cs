@@ -23,13 +23,13 @@ public class SEHTunnel : MonoBehaviour {
 		if (m_bIsFollowPlayer)
 		{
 			// 延迟修改角色当前位置 
-			if (m_bIsTemp)
+			if (m_bIsMovePlayer)
 			{
 				// 如果角色已经归位啦，则停止该协程
 				if (Mathf.Abs(tempPlayer.transform.position.x) < Time.deltaTime * 5)
 				{
 					tempPlayer.transform.position = new Vector3(0.0f, transform.position.y + 0.01f, -20.0f);
-					m_bIsTemp = false;
+					m_bIsMovePlayer = false;
 					m_bIsMovePlayerFinish = true;
 				}
 				else
@@ -90,7 +90,7 @@ public class SEHTunnel : MonoBehaviour {
 			// 开启协程啦，让玩家战五渣
 			StartCoroutine(IDelayedCreate());
 
-			m_bIsTemp = true;
+			m_bIsMovePlayer = true;
 			m_bIsMovePlayerFinish = false;
 			m_bIsCreateFinish = false;
 		}
@@ -148,7 +148,7 @@ public class SEHTunnel : MonoBehaviour {
 	private bool m_bIsFollowPlayer = false;
 
 	// 修改角色灵活性
-	private bool m_bIsTemp = false;
+	private bool m_bIsMovePlayer = false;
 
 	private List<Material> m_lstMaterial = new List<Material>();
 
