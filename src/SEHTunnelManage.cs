@@ -14,9 +14,9 @@ public class SEHTunnelManage {
 
 
 	// 创建隧道
-	public void CreateTunnel(GameObject _raodObj)
+	public void CreateTunnel(GameObject _roadObj)
 	{
-		Transform item = _raodObj.transform.Find("TunnelPoint");
+		Transform item = _roadObj.transform.Find("TunnelPoint");
 		if (item != null)
 		{
 			GameObject tempObj = Object.Instantiate(Resources.Load(m_strTunnelPath)) as GameObject;
