@@ -223,13 +223,13 @@ public class SEHSceneManager : MonoBehaviour {
 	void RoadLogic()
 	{
 		// 当前玩家皮面
-		GameObject mPlayerObj = SEHCharacterManager.Instance.pPlayer.gameObject;
+		GameObject playerObj = SEHCharacterManager.Instance.pPlayer.gameObject;
 
 		// 当前地图动态构造
 		if (m_gCurRoadObj != null)
 		{
 			float tempZ = m_gCurRoadObj.transform.position.z;
-			float playerZ = mPlayerObj.transform.position.z;
+			float playerZ = playerObj.transform.position.z;
 			if (tempZ <= (playerZ + 120.0f))
 			{
 				CreateRoad();
@@ -239,7 +239,7 @@ public class SEHSceneManager : MonoBehaviour {
 		// 需要销毁的道具
 		foreach (GameObject iter in m_lstRoadObj)
 		{
-			if ((mPlayerObj.transform.position.z - (m_fDis * 1.5f)) > iter.transform.position.z)
+			if ((playerObj.transform.position.z - (m_fDis * 1.5f)) > iter.transform.position.z)
 			{
 				bool isBreak = iter.GetComponent<SEHRoadBase>().DestoryLogic();
 				if (isBreak)
@@ -249,7 +249,7 @@ public class SEHSceneManager : MonoBehaviour {
 
 		if (m_gCurChangeRoadObj != null)
 		{
-			if (mPlayerObj.transform.position.z - m_fDis > m_gCurChangeRoadObj.transform.position.z)
+			if (playerObj.transform.position.z - m_fDis > m_gCurChangeRoadObj.transform.position.z)
 			{
 				m_gCurChangeRoadObj = null;
 			}
@@ -563,7 +563,7 @@ public class SEHSceneManager : MonoBehaviour {
 		if (m_gChangeStyleEff != null)
 		{
 			m_gChangeStyleEff.GetComponent<Animator>().enabled = true;
-			StartCoroutine(DelayedClearFotEffect());
+			StartCoroutine(DelayedClearChangeStyleEffect());
 		}
 
 		yield return 0;
@@ -588,7 +588,7 @@ public class SEHSceneManager : MonoBehaviour {
 	}
 
 	// 延迟清楚地图切换时候的特效
-	IEnumerator DelayedClearFotEffect()
+	IEnumerator DelayedClearChangeStyleEffect()
 	{
 		yield return new WaitForSeconds(3.0f);
 		SEHEffectManage.Instance.ClearAssignEffect(m_gChangeStyleEff, SEHEffectType.Game);
