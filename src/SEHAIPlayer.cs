@@ -27,7 +27,7 @@ public class SEHAIPlayer : SEHCharacterLogic {
 
 	private CatchStatus m_CatchStatus;
 
-	private bool m_bIsInitOffect;
+	private bool m_bIsInitOffset;
 
 	private float m_fSlowDownTime = 40f;
 
@@ -57,7 +57,7 @@ public class SEHAIPlayer : SEHCharacterLogic {
 		base.Init();
 		m_bIsHeadBack = false;
 		ResetRoadPosID();
-		m_bIsInitOffect = true;
+		m_bIsInitOffset = true;
 	}
 
 	public override void Start() {
@@ -176,10 +176,10 @@ public class SEHAIPlayer : SEHCharacterLogic {
 				}
 			}
 		}
-		if (m_bIsInitOffect && Vector3.Distance(lastOffset, SEHSceneManager.Instance.pVec3CurShaderOffset) != 0f) {
+		if (m_bIsInitOffset && Vector3.Distance(lastOffset, SEHSceneManager.Instance.pVec3CurShaderOffset) != 0f) {
 			lastOffset = SEHSceneManager.Instance.pVec3CurShaderOffset;
 			mCharacter.ChangeShaderOffset(lastOffset);
-			m_bIsInitOffect = false;
+			m_bIsInitOffset = false;
 		}
 		if (m_IsFollowPlayer) {
 			Vector3 position2 = mCharacter.transform.position;
