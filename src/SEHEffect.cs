@@ -171,36 +171,36 @@ public class SEHEffectWarpSetManage
 
     public SEHEffectWarpSetManage()
     {
-        pLstMaterial = new List<SEHEffectWarpSet>();
+        pLstWarpSet = new List<SEHEffectWarpSet>();
     }
 
-    public List<SEHEffectWarpSet> pLstMaterial { get; set; }
+    public List<SEHEffectWarpSet> pLstWarpSet { get; set; }
 
-    public void AddMaterial(SEHEffectWarpSet _item)
+    public void AddWarpSet(SEHEffectWarpSet _item)
     {
-        if (!pLstMaterial.Contains(_item))
+        if (!pLstWarpSet.Contains(_item))
         {
-            pLstMaterial.Add(_item);
+            pLstWarpSet.Add(_item);
         }
     }
 
     public void ChangeShaderOffset(Vector3 _offset)
     {
         List<int> _lstRemoveIndex = new List<int>();
-        for (int i = 0; i < pLstMaterial.Count; i++)
+        for (int i = 0; i < pLstWarpSet.Count; i++)
         {
-            if (pLstMaterial[i] == null)
+            if (pLstWarpSet[i] == null)
             {
                 _lstRemoveIndex.Add(i);
             }
             else
             {
-                pLstMaterial[i].ChangeShaderOffset(_offset);
+                pLstWarpSet[i].ChangeShaderOffset(_offset);
             }
         }
         for (int i = _lstRemoveIndex.Count - 1; i >= 0; i--)
         {
-            pLstMaterial.RemoveAt(_lstRemoveIndex[i]);
+            pLstWarpSet.RemoveAt(_lstRemoveIndex[i]);
         }
     }
 }
@@ -285,7 +285,7 @@ public class SEHEffectWarpSet : MonoBehaviour
             }
         }
         ChangeShaderOffset(SEHSceneManager.Instance.pVec3CurShaderOffset);
-        SEHEffectWarpSetManage.Instance.AddMaterial(this);
+        SEHEffectWarpSetManage.Instance.AddWarpSet(this);
     }
 
     void Update()
