@@ -28,7 +28,7 @@ public class GSGame : GameState
         SEHGameData.Reset();
         foreach (int id in ConfigDataT<SEHCharacterData>.dataMap.Keys)
         {
-            SEHCharacterManager.Instance.AddPlayerResObj(id.ToString(), Resources.Load(SEHCharacterManager.CHARACTE_PREFAB_PATH + id));
+            SEHCharacterManager.Instance.AddPlayerResObj(id.ToString(), Resources.Load(SEHCharacterManager.CHARACTER_PREFAB_PATH + id));
         }
         yield return null;
 

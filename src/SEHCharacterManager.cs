@@ -6,7 +6,7 @@ public class SEHCharacterManager
 	/// <summary>
 	/// 角色预设路径
 	/// </summary>
-	public const string CHARACTE_PREFAB_PATH = "Prefabs/MSHero/";
+	public const string CHARACTER_PREFAB_PATH = "Prefabs/MSHero/";
 
 	private SEHCharacter mPlayer;
 	private Dictionary<string, Object> m_DicPlayerObj = new Dictionary<string, Object>();
@@ -55,7 +55,7 @@ public class SEHCharacterManager
 			mPlayer.Init();
 			
 			//添加Shadow
-			GameObject shadowObj = Object.Instantiate(Resources.Load(CHARACTE_PREFAB_PATH + "Shadow")) as GameObject;
+			GameObject shadowObj = Object.Instantiate(Resources.Load(CHARACTER_PREFAB_PATH + "Shadow")) as GameObject;
 			shadowObj.GetComponent<SEHShadow>().target = gameObj;
 			mPlayer.SetShadowObj(shadowObj);
 		}
