@@ -67,10 +67,9 @@ public class SEHCharacterManager
 	/// <param name="_name">角色资源名</param>
 	public GameObject CreateAIPlayer(string _name)
 	{
-		string playerStr = _name;
-		Object obj = m_DicPlayerObj[playerStr];
+		Object obj = m_DicPlayerObj[_name];
 		GameObject gameObj = Object.Instantiate(obj) as GameObject;
-		gameObj.name = playerStr;
+		gameObj.name = _name;
 		
 		SEHCharacter aiPlayer = gameObj.AddComponent<SEHCharacter>();
 		gameObj.transform.position = new Vector3(0,0.02f,-1000);
