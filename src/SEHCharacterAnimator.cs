@@ -15,7 +15,7 @@ public class SEHCharacterAnimator
         mAnimator = _animator;
     }
 
-    public void PlayAnim(EPlayerAnimator _playeAnim)
+    public void PlayAnim(EPlayerAnimator _playerAnim)
     {
         if (!string.IsNullOrEmpty(m_strLastTrigger))
         {
@@ -24,7 +24,7 @@ public class SEHCharacterAnimator
         string animName = string.Empty;
         string strTrigger = string.Empty;
         bool IsNotRandBak = false;
-        switch (_playeAnim)
+        switch (_playerAnim)
         {
             case EPlayerAnimator.Run:
                 animName = "Run";
@@ -123,12 +123,12 @@ public class SEHCharacterAnimator
     private string RandJumpName()
     {
         string strJump = string.Empty;
-        int jumpPobab = Random.Range(0, 100);
-        if (jumpPobab < 60)
+        int jumpProbab = Random.Range(0, 100);
+        if (jumpProbab < 60)
         {
             strJump = "Jump1";
         }
-        else if (jumpPobab < 80)
+        else if (jumpProbab < 80)
         {
             strJump = "Jump2";
         }
