@@ -27,7 +27,7 @@ public class SEHAIPlayer : SEHCharacterLogic {
 
 	private CatchStatus m_CatchStatus;
 
-	private bool m_bIsInitOffect;
+	private bool m_bIsInitOffset;
 
 	private float m_fSlowDownTime = 40f;
 
@@ -57,7 +57,7 @@ public class SEHAIPlayer : SEHCharacterLogic {
 		base.Init();
 		m_bIsHeadBack = false;
 		ResetRoadPosID();
-		m_bIsInitOffect = true;
+		m_bIsInitOffset = true;
 	}
 
 	public override void Start() {
@@ -176,10 +176,10 @@ public class SEHAIPlayer : SEHCharacterLogic {
 				}
 			}
 		}
-		if (m_bIsInitOffect && Vector3.Distance(lastOffset, SEHSceneManager.Instance.pVec3CurShaderOffset) != 0f) {
+		if (m_bIsInitOffset && Vector3.Distance(lastOffset, SEHSceneManager.Instance.pVec3CurShaderOffset) != 0f) {
 			lastOffset = SEHSceneManager.Instance.pVec3CurShaderOffset;
 			mCharacter.ChangeShaderOffset(lastOffset);
-			m_bIsInitOffect = false;
+			m_bIsInitOffset = false;
 		}
 		if (m_IsFollowPlayer) {
 			Vector3 position2 = mCharacter.transform.position;
@@ -245,7 +245,7 @@ public class SEHAIPlayer : SEHCharacterLogic {
 		if (pPlayer.pCharacterLogic.IsPlayerDie()) {
 			return false;
 		}
-		if (mBehaviorStatus != 0 && mBehaviorStatus != ESEHCharacterMotion.WaveHand) {
+		if (mBehaviorStatus != ESEHCharacterMotion.None && mBehaviorStatus != ESEHCharacterMotion.WaveHand) {
 			float d = Mathf.Lerp(0f, _dis + 5f, 1f / m_fAccelerateTime) * Time.deltaTime;
 			Vector3 position = mCharacter.transform.position;
 			position.z += d;
@@ -265,7 +265,7 @@ public class SEHAIPlayer : SEHCharacterLogic {
 		if (pPlayer.pCharacterLogic.IsPlayerDie()) {
 			return;
 		}
-		if (mBehaviorStatus != 0 && mBehaviorStatus != ESEHCharacterMotion.WaveHand) {
+		if (mBehaviorStatus != ESEHCharacterMotion.None && mBehaviorStatus != ESEHCharacterMotion.WaveHand) {
 			float d = Mathf.Lerp(0f, m_fAndPlayerDis, 1f / m_fSlowDownTime) * Time.deltaTime;
 			Vector3 position = mCharacter.transform.position;
 			position.z -= d;

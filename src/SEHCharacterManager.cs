@@ -6,7 +6,7 @@ public class SEHCharacterManager
 	/// <summary>
 	/// 角色预设路径
 	/// </summary>
-	public const string CHARACTE_PREFAB_PATH = "Prefabs/MSHero/";
+	public const string CHARACTER_PREFAB_PATH = "Prefabs/MSHero/";
 
 	private SEHCharacter mPlayer;
 	private Dictionary<string, Object> m_DicPlayerObj = new Dictionary<string, Object>();
@@ -55,7 +55,7 @@ public class SEHCharacterManager
 			mPlayer.Init();
 			
 			//添加Shadow
-			GameObject shadowObj = Object.Instantiate(Resources.Load(CHARACTE_PREFAB_PATH + "Shadow")) as GameObject;
+			GameObject shadowObj = Object.Instantiate(Resources.Load(CHARACTER_PREFAB_PATH + "Shadow")) as GameObject;
 			shadowObj.GetComponent<SEHShadow>().target = gameObj;
 			mPlayer.SetShadowObj(shadowObj);
 		}
@@ -67,10 +67,9 @@ public class SEHCharacterManager
 	/// <param name="_name">角色资源名</param>
 	public GameObject CreateAIPlayer(string _name)
 	{
-		string playerStr = _name;
-		Object obj = m_DicPlayerObj[playerStr];
+		Object obj = m_DicPlayerObj[_name];
 		GameObject gameObj = Object.Instantiate(obj) as GameObject;
-		gameObj.name = playerStr;
+		gameObj.name = _name;
 		
 		SEHCharacter aiPlayer = gameObj.AddComponent<SEHCharacter>();
 		gameObj.transform.position = new Vector3(0,0.02f,-1000);
