@@ -153,7 +153,7 @@ public class SEHExcavateMine : UIBoxBase,IPurchase {
 	//英文版本差异化
 	void VersionChange()
 	{
-		string path = "Image/ZALTARIOExcavatePanel/";
+		string path = "Image/SEHExcavatePanel/";
 		if (SingletonNoMono<SystemCaller>.Instance.LanguageSelect() == 1)
 	    {
 	       getImage.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "bxjm_5_us"));
@@ -494,11 +494,11 @@ public class SEHExcavateMine : UIBoxBase,IPurchase {
 		excItem _excItem = mLisExcItem [getItemNumber];
 		if (_excItem.goodType == GoodType.DoublePoint && SingletonNoMono<SystemCaller>.Instance.LanguageSelect() == 1 )
 		{
-			caseItem.SetSprit(ObjectLoader.GetSpriteBySpriteHolder ("Image/ZALTARIOBeCurrent/sebc_" + ((int)_excItem.goodType).ToString()+"_us"));
+			caseItem.SetSprit(ObjectLoader.GetSpriteBySpriteHolder ("Image/SEHBeCurrent/sebc_" + ((int)_excItem.goodType).ToString()+"_us"));
 		}
 		else
 		{
-			caseItem.SetSprit(ObjectLoader.GetSpriteBySpriteHolder ("Image/ZALTARIOBeCurrent/sebc_" + ((int)_excItem.goodType).ToString()));
+			caseItem.SetSprit(ObjectLoader.GetSpriteBySpriteHolder ("Image/SEHBeCurrent/sebc_" + ((int)_excItem.goodType).ToString()));
 		}
 			
 		caseItemText.SetText (_excItem.number.ToString());
@@ -537,10 +537,10 @@ public class SEHExcavateMine : UIBoxBase,IPurchase {
 				goodDictionary.Add((int)_excItem.goodType,_excItem.number);
 			}
 			//实例化公用面板
-			ShowSEHGetPanel _ShowZALTARIOGetPanel = new ShowSEHGetPanel();
+			ShowSEHGetPanel _ShowSEHGetPanel = new ShowSEHGetPanel();
 			GetShopGoodInfo.GoodDelegate GainFinsh_Callback = new GetShopGoodInfo.GoodDelegate(GainFinsh);
 			GainFinsh_Callback+= new GetShopGoodInfo.GoodDelegate(SEHGuideManage.Instance.OpenMineralClose);
-			_ShowZALTARIOGetPanel.Init(goodDictionary,"Image/ZALTARIOBeCurrent/",GainFinsh_Callback);
+			_ShowSEHGetPanel.Init(goodDictionary,"Image/SEHBeCurrent/",GainFinsh_Callback);
 		}
 	}
 
@@ -570,12 +570,12 @@ public class SEHExcavateMine : UIBoxBase,IPurchase {
 		if (_obj == btnClose.gameObject)
 		{
 			Hide ();
-			SEHMainPanel zaltaRioMainPanelGS = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<SEHMainPanel>(null);
-			if(null != zaltaRioMainPanelGS)
+			SEHMainPanel sehMainPanelGS = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<SEHMainPanel>(null);
+			if(null != sehMainPanelGS)
 			{
 				SEHAudioManager.Instance.StopBackground();
 				SEHAudioManager.Instance.PlayAudio("background", true, true, AudioType.BgMusic);
-				zaltaRioMainPanelGS.Show();
+				sehMainPanelGS.Show();
 			}
 		}
 		else if (_obj == getBtn.gameObject)

@@ -139,8 +139,8 @@ public class SEHExchangePanel : UIBoxBase {
 				goodDictionary.Add(2, number);
 
 				//实例化公用面板
-				ShowSEHGetPanel _ShowZALTARIOGetPanel = new ShowSEHGetPanel();
-				_ShowZALTARIOGetPanel.Init(goodDictionary, "Image/ZALTARIOBeCurrent/");
+				ShowSEHGetPanel _ShowSEHGetPanel = new ShowSEHGetPanel();
+				_ShowSEHGetPanel.Init(goodDictionary, "Image/SEHBeCurrent/");
 				UpdateNumber ();
 			}
 			else

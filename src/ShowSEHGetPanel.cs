@@ -24,10 +24,10 @@ using System.Collections.Generic;
 
 		public void Init(Dictionary<int, int> _dict,string _path , GetShopGoodInfo.GoodDelegate _goodDelegate = null)
 		{
-			SEHGetPanel _zaltaRioGetPanelGS = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<SEHGetPanel>(new GetShopGoodInfo(_dict,_path,_goodDelegate));
-			if(null != _zaltaRioGetPanelGS)
+			SEHGetPanel _sehGetPanelGS = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<SEHGetPanel>(new GetShopGoodInfo(_dict,_path,_goodDelegate));
+			if(null != _sehGetPanelGS)
 			{
-				_zaltaRioGetPanelGS.Show();
+				_sehGetPanelGS.Show();
 			}
 		}
 	}
@@ -41,10 +41,10 @@ using System.Collections.Generic;
 		
 		public void Init(Dictionary<int, int> _dict,string _path , GetShopGoodInfo.GoodDelegate _goodDelegate = null)
 		{
-			SEHGetPanel _zaltaRioGetPanelGS = UIManager.Instance.CreateAndGetUIPage<SEHGetPanel>(new GetShopGoodInfo(_dict,_path,_goodDelegate));
-			if(null != _zaltaRioGetPanelGS)
+			SEHGetPanel _sehGetPanelGS = UIManager.Instance.CreateAndGetUIPage<SEHGetPanel>(new GetShopGoodInfo(_dict,_path,_goodDelegate));
+			if(null != _sehGetPanelGS)
 			{
-				_zaltaRioGetPanelGS.Show();
+				_sehGetPanelGS.Show();
 			}
 		}
 	}
