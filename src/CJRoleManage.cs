@@ -17,7 +17,7 @@ public class CJRoleManage : MonoBehaviour
         for (int i = 0; i < ROLE_NAMES.Length; i++)
         {
             GameObject prefab = Resources.Load("Prefabs/MSHero/" + ROLE_NAMES[i]) as GameObject;
-            GameObject model = prefab != null ? Instantiate(prefab) as GameObject : new GameObject();
+            GameObject model = prefab != null ? Instantiate(prefab) : new GameObject();
             model.name = ROLE_NAMES[i];
             model.transform.parent = transform;
             model.transform.localPosition = Vector3.zero;

@@ -1173,7 +1173,7 @@ public class SEHMainPanel : UIBoxBase, IRefreshPlayerData,IPurchase {
 	}
 
 	private void AddPlayerUnLockCharge(int _randValue){
-		int old = (int)SEHPlayerData.Instance.pDicPlayerUnLockCharge [m_RoleManage.GetCurModelName ()];
+		int old = SEHPlayerData.Instance.pDicPlayerUnLockCharge [m_RoleManage.GetCurModelName ()];
 		int oldMultiply = old;
 		old += _randValue;
 		SEHPlayerData.Instance.SetPlayerUnLockCharge (m_RoleManage.GetCurModelName (), old);

@@ -201,7 +201,7 @@ public class SEHShopPanel : UIBoxBase,IPurchase
             {
                 Debug.Log("InitShowPanel");
             }
-            GameObject showGame = GameObject.Instantiate(re.pPrefab)as GameObject;
+            GameObject showGame = GameObject.Instantiate(re.pPrefab);
             re.Destroy();
             SEHShopItem item1 = showGame.GetComponent<SEHShopItem>();
             item1.Create();

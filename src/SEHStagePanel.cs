@@ -723,7 +723,7 @@ public class SEHStagePanel : UIBoxBase
         if (_obj == btnClose.gameObject)
         {
             Hide();
-            SEHMainPanel panel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<SEHMainPanel>() as SEHMainPanel;//当前类实例化
+            SEHMainPanel panel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<SEHMainPanel>();//当前类实例化
             if (null != panel)
             {
                 panel.Show();//显示 SEHMainPanel
@@ -732,7 +732,7 @@ public class SEHStagePanel : UIBoxBase
 
         else if (_obj == btnStage.gameObject)
             {
-                SEHStage2Panel m_panel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<SEHStage2Panel>() as SEHStage2Panel;//当前类实例化
+                SEHStage2Panel m_panel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<SEHStage2Panel>();//当前类实例化
                 if (null != m_panel)
                 {
                     m_panel.Show();//显示 SEHStage2Panel

@@ -45,7 +45,7 @@ public class UIManager : SingletonNoMono<UIManager>
             {
                 return null;
             }
-            GameObject go = GameObject.Instantiate(res.pPrefab) as GameObject;
+            GameObject go = GameObject.Instantiate(res.pPrefab);
             res.Destroy();
             go.name = typeof(T).Name;
             go.transform.SetParent(pRoot.transform, false);
