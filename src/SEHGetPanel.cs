@@ -116,8 +116,7 @@ public class SEHGetPanel : UIBoxBase
         {
             return;
         }
-        Dictionary<int, int> dic = new Dictionary<int, int>();
-        dic = m_GetShopGoodInfo.goodDictionary;
+        Dictionary<int, int> dic = m_GetShopGoodInfo.goodDictionary;
         mGoodDelegate = m_GetShopGoodInfo.goodDelegate;
 
         int changeIndex = 0;

@@ -275,8 +275,7 @@ public class SEHGiftPanel : UIBoxBase, IPurchase
         }
         else if (m_ListGift.Count >= 1)
         {
-            int ShopGift = m_ListGift[0];
-            Setdata(ShopGift, _saction);
+            Setdata(m_ListGift[0], _saction);
             m_ListGift.Remove(m_ListGift[0]);
         }
     }

@@ -195,7 +195,6 @@ public class SEHShopPanel : UIBoxBase,IPurchase
                 continue;
 
 
-            GameObject go = Resources.Load<GameObject>("Prefabs/UI/SEH/SEHShopItem");
             ResGameObject re = ObjectLoader.LoadGameObject("Prefabs/UI/SEH/SEHShopItem",false);
             if (re == null)
             {
