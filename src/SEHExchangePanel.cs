@@ -136,7 +136,7 @@ public class SEHExchangePanel : UIBoxBase {
 			{
 				SEHPlayerData.Instance.pCoin -= (number * 100);
 				Dictionary<int, int> goodDictionary = new Dictionary<int, int>();
-				goodDictionary.Add(2, number);
+				goodDictionary.Add((int)GoodType.Diamond, number);
 
 				//实例化公用面板
 				ShowSEHGetPanel _ShowSEHGetPanel = new ShowSEHGetPanel();

@@ -139,7 +139,7 @@ public class SEHGetPanel : UIBoxBase
             }
             if (goodInfo.Key < 9)
             {
-                if (goodInfo.Key == 4 && SingletonNoMono<SystemCaller>.Instance.LanguageSelect() == 1)
+                if (goodInfo.Key == (int)GoodType.DoublePoint && SingletonNoMono<SystemCaller>.Instance.LanguageSelect() == 1)
                 {
                     mLisItem[changeIndex - 1].SetSprit(ObjectLoader.GetSpriteBySpriteHolder(m_GetShopGoodInfo.Path + "sebc_" + goodInfo.Key + "_us"));
                 }
@@ -151,7 +151,7 @@ public class SEHGetPanel : UIBoxBase
                 mLisItemText[changeIndex - 1].SetText(goodInfo.Value.ToString());
             }
 
-            else if (goodInfo.Key == 9)
+            else if (goodInfo.Key == (int)GoodType.Role1)
             {
                 role1.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(m_GetShopGoodInfo.Path + "sebc_9"));
                 string path = "Image/SEHGetPanel/";
@@ -166,7 +166,7 @@ public class SEHGetPanel : UIBoxBase
 
             }
 
-            else if (goodInfo.Key == 10)
+            else if (goodInfo.Key == (int)GoodType.Role2)
             {
 
                 role1.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(m_GetShopGoodInfo.Path + "sebc_10"));

@@ -688,7 +688,7 @@ public class SEHMainPanel : UIBoxBase, IRefreshPlayerData,IPurchase {
         }
 		else//首次进入挖矿状态记录类型
         {
-			if ((int)SEHPlayerData.Instance.isExcavate == 0)
+			if (SEHPlayerData.Instance.isExcavate == ExcavateType.Excavateing)
 			{
                 SEHPlayerData.Instance.isExcavate = ExcavateType.ExcavateFinsh;
                 SEHPlayerData.Instance.Save();

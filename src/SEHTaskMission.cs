@@ -81,30 +81,30 @@ public class SEHTaskMission : UIElement
                 SEHPlayerData.Instance.pMission1 = MissionType.Receive;
                 if (SEHPlayerData.Instance.pIsGuide)
                 {
-                    OutResource.Add(1, rewardNum);
+                    OutResource.Add((int)GoodType.Coin, rewardNum);
                 }
                 else
-                    OutResource.Add(1, SEHPlayerData.Instance.pScoreReward);
+                    OutResource.Add((int)GoodType.Coin, SEHPlayerData.Instance.pScoreReward);
             }
             else if (gameObject.name == "Mission Two")
             {
                 SEHPlayerData.Instance.pMission2 = MissionType.Receive;
                 if (SEHPlayerData.Instance.pIsGuide)
                 {
-                    OutResource.Add(1, rewardNum);
+                    OutResource.Add((int)GoodType.Coin, rewardNum);
                 }
                 else
-                    OutResource.Add(1, SEHPlayerData.Instance.pCoinReward);
+                    OutResource.Add((int)GoodType.Coin, SEHPlayerData.Instance.pCoinReward);
             }
             else if (gameObject.name == "Mission Three")
             {
                 SEHPlayerData.Instance.pMission3 = MissionType.Receive;
                 if (SEHPlayerData.Instance.pIsGuide)
                 {
-                    OutResource.Add(1, rewardNum);
+                    OutResource.Add((int)GoodType.Coin, rewardNum);
                 }
                 else
-                    OutResource.Add(1, SEHPlayerData.Instance.pNPCCountReward);
+                    OutResource.Add((int)GoodType.Coin, SEHPlayerData.Instance.pNPCCountReward);
             }
             GetShopGoodInfo.GoodDelegate _del =  SEHGuideManage.Instance.OpenTaskClose;
             _del += ShowGift;

@@ -99,7 +99,7 @@ public class SEHTaskPanel : UIBoxBase
                     SEHGetPanel getPanel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<SEHGetPanel>();
                     
                     Dictionary<int, int> OutResource = new Dictionary<int, int>();
-                    OutResource.Add(2, 50);
+                    OutResource.Add((int)GoodType.Diamond, 50);
                     GetShopGoodInfo resourcesInfo = new GetShopGoodInfo(OutResource, "Image/SEHBeCurrent/", null);
                     getPanel.SetStateData(resourcesInfo);
                     getPanel.Show();
