@@ -174,56 +174,56 @@ public class SEHMainPanel : UIBoxBase, IRefreshPlayerData,IPurchase {
 		btnLeft=GetElement<UIButton>("Left");
 		btnLeft.OnBindEventClick(ButtonClick);
 
-		string pSpriteStrign = "BtnParent/";
-		btnBegin=GetElement<UIButton>(pSpriteStrign+"Begin");
-		imageBegin=GetElement<UIImage>(pSpriteStrign+"Begin/Image2");
+		string btnParentPath = "BtnParent/";
+		btnBegin=GetElement<UIButton>(btnParentPath+"Begin");
+		imageBegin=GetElement<UIImage>(btnParentPath+"Begin/Image2");
 		btnBegin.OnBindEventClick(ButtonClick);
 
-		btnSetting=GetElement<UIButton>(pSpriteStrign+"Setting");
-		imageSetting=GetElement<UIImage>(pSpriteStrign+"Setting/Image");
+		btnSetting=GetElement<UIButton>(btnParentPath+"Setting");
+		imageSetting=GetElement<UIImage>(btnParentPath+"Setting/Image");
 		btnSetting.OnBindEventClick(ButtonClick);
 		
-		btnTask=GetElement<UIButton>(pSpriteStrign+"Task");
-		imageTask=GetElement<UIImage>(pSpriteStrign+"Task/Image");
+		btnTask=GetElement<UIButton>(btnParentPath+"Task");
+		imageTask=GetElement<UIImage>(btnParentPath+"Task/Image");
 		btnTask.OnBindEventClick(ButtonClick);
 
-		btnSign=GetElement<UIButton>(pSpriteStrign+"Sign");
-		imageSign=GetElement<UIImage>(pSpriteStrign+"Sign/Image");
+		btnSign=GetElement<UIButton>(btnParentPath+"Sign");
+		imageSign=GetElement<UIImage>(btnParentPath+"Sign/Image");
 		btnSign.OnBindEventClick(ButtonClick);
 
-		btnShop=GetElement<UIButton>(pSpriteStrign+"Shop");
-		imageShop=GetElement<UIImage>(pSpriteStrign+"Shop/Image");
+		btnShop=GetElement<UIButton>(btnParentPath+"Shop");
+		imageShop=GetElement<UIImage>(btnParentPath+"Shop/Image");
 		btnShop.OnBindEventClick(ButtonClick);
 
-		btnLevel=GetElement<UIButton>(pSpriteStrign+ "Level");
-		imageLevel=GetElement<UIImage>(pSpriteStrign+ "Level/Image");
+		btnLevel=GetElement<UIButton>(btnParentPath+ "Level");
+		imageLevel=GetElement<UIImage>(btnParentPath+ "Level/Image");
 		btnLevel.OnBindEventClick(ButtonClick);
 
-		btnActivity = GetElement<UIButton>(pSpriteStrign + "Activity");
-		imageActivity = GetElement<UIImage>(pSpriteStrign + "Activity/Image");
+		btnActivity = GetElement<UIButton>(btnParentPath + "Activity");
+		imageActivity = GetElement<UIImage>(btnParentPath + "Activity/Image");
 		btnActivity.OnBindEventClick(ButtonClick);
 
-		btnMineral=GetElement<UIButton>(pSpriteStrign + "Mineral");
+		btnMineral=GetElement<UIButton>(btnParentPath + "Mineral");
 		btnMineral.OnBindEventClick(ButtonClick);
 
 		btnRMBBuy=GetElement<UIButton>("RMBBuy");
 		btnRMBBuy.OnBindEventClick(ButtonClick);
 
-		btnTousu=GetElement<UIButton>(pSpriteStrign+"Tousu");
-		imageTousu=GetElement<UIImage>(pSpriteStrign+"Tousu");
+		btnTousu=GetElement<UIButton>(btnParentPath+"Tousu");
+		imageTousu=GetElement<UIImage>(btnParentPath+"Tousu");
 		btnTousu.OnBindEventClick(ButtonClick);
 
-		btnScore=GetElement<UIButton>(pSpriteStrign+"Score");
+		btnScore=GetElement<UIButton>(btnParentPath+"Score");
 		btnScore.OnBindEventClick(ButtonClick);
-		btnRole=GetElement<UIButton>(pSpriteStrign+"Role");
+		btnRole=GetElement<UIButton>(btnParentPath+"Role");
 		btnRole.OnBindEventClick(ButtonClick);
-		btnMultiply = GetElement<UIButton>(pSpriteStrign + "Score/MultiplyBtn");
+		btnMultiply = GetElement<UIButton>(btnParentPath + "Score/MultiplyBtn");
 		if (SingletonNoMono<SystemCaller>.Instance.LanguageSelect() == 0) {
 			btnMultiply.OnBindEventClick(ButtonClick);
 		}
 
-		btnMoreGame = GetElement<UIButton>(pSpriteStrign + "MoreGame");
-		imageMoreGame = GetElement<UIImage>(pSpriteStrign + "MoreGame/Image");
+		btnMoreGame = GetElement<UIButton>(btnParentPath + "MoreGame");
+		imageMoreGame = GetElement<UIImage>(btnParentPath + "MoreGame/Image");
 		btnMoreGame.OnBindEventClick(ButtonClick);
 
 		btnParent=transform.Find("BtnParent").gameObject;
@@ -231,56 +231,56 @@ public class SEHMainPanel : UIBoxBase, IRefreshPlayerData,IPurchase {
 		objBG=transform.Find("BG").gameObject;
 		texBG6=transform.Find("Bottom/backdrop6").gameObject;
 		ImageBG6Text=GetElement<UIImage>("Bottom/backdrop6/Image3/Image2");
-		objTaskPlaint = transform.Find(pSpriteStrign + "Task/ImagePlaint").gameObject;
+		objTaskPlaint = transform.Find(btnParentPath + "Task/ImagePlaint").gameObject;
 		objTaskPlaint.SetActive(false);
-		objUpgradePlaint = transform.Find(pSpriteStrign + "ImagePlaint").gameObject;
+		objUpgradePlaint = transform.Find(btnParentPath + "ImagePlaint").gameObject;
 		objUpgradePlaint.SetActive(false);
-		objMineralPlaint = transform.Find(pSpriteStrign + "Mineral/ImagePlaint").gameObject;
+		objMineralPlaint = transform.Find(btnParentPath + "Mineral/ImagePlaint").gameObject;
 		objMineralPlaint.SetActive(false);
-		textScore=GetElement<UIText>(pSpriteStrign+"Score/Text");
-		textMultiply=GetElement<UIText>(pSpriteStrign + "Score/MultiplyBtn/MultiplyText");
+		textScore=GetElement<UIText>(btnParentPath+"Score/Text");
+		textMultiply=GetElement<UIText>(btnParentPath + "Score/MultiplyBtn/MultiplyText");
 		objRMB20=GetElement<UIImage>("RMBBuy/Image20");
 		objRMB25=GetElement<UIImage>("RMBBuy/Image25");
-		timeImage=GetElement<UIImage>(pSpriteStrign+"Mineral/Time");
-		timeText=GetElement<UIText>(pSpriteStrign+"Mineral/Time/Text");
-		Stage = GetElement<UIImage>(pSpriteStrign + "Score/Stage/GameObject");
+		timeImage=GetElement<UIImage>(btnParentPath+"Mineral/Time");
+		timeText=GetElement<UIText>(btnParentPath+"Mineral/Time/Text");
+		Stage = GetElement<UIImage>(btnParentPath + "Score/Stage/GameObject");
 
 		//============PowerUnlockPanel节点============
-		string characterSpriteString = "PowerUnlockPanel/";
-		btnDiaCharge = GetElement<UIButton>(characterSpriteString + "DiaCharge");
+		string powerUnlockPath = "PowerUnlockPanel/";
+		btnDiaCharge = GetElement<UIButton>(powerUnlockPath + "DiaCharge");
 		btnDiaCharge.OnBindEventClick(ButtonClick);
-		btnCoinCharge = GetElement<UIButton>(characterSpriteString + "CoinCharge");
+		btnCoinCharge = GetElement<UIButton>(powerUnlockPath + "CoinCharge");
 		btnCoinCharge.OnBindEventClick(ButtonClick);
-		textCoin = transform.Find(characterSpriteString + "Top/Coin/Text").GetComponent<Text>();
-		textDiamond = transform.Find(characterSpriteString + "Top/Dia/Text").GetComponent<Text>();
-		imageUnlockRoleBG = transform.Find(characterSpriteString + "Role").GetComponent<Image>();
-		imageUnlockRole = transform.Find(characterSpriteString + "Role/Image").GetComponent<Image>();
-		textEnergyNun = transform.Find(characterSpriteString + "Energy/Num").GetComponent<Text>();
-		imageEnergyItem = transform.Find(characterSpriteString + "Energy/Item").GetComponent<Image>();
+		textCoin = transform.Find(powerUnlockPath + "Top/Coin/Text").GetComponent<Text>();
+		textDiamond = transform.Find(powerUnlockPath + "Top/Dia/Text").GetComponent<Text>();
+		imageUnlockRoleBG = transform.Find(powerUnlockPath + "Role").GetComponent<Image>();
+		imageUnlockRole = transform.Find(powerUnlockPath + "Role/Image").GetComponent<Image>();
+		textEnergyNun = transform.Find(powerUnlockPath + "Energy/Num").GetComponent<Text>();
+		imageEnergyItem = transform.Find(powerUnlockPath + "Energy/Item").GetComponent<Image>();
 
-		objSaveText = GetElement<UIImage>(characterSpriteString + "Tips/Zi");
-		objSaveText2 = GetElement<UIImage>(characterSpriteString + "Tips/Zi2");
+		objSaveText = GetElement<UIImage>(powerUnlockPath + "Tips/Zi");
+		objSaveText2 = GetElement<UIImage>(powerUnlockPath + "Tips/Zi2");
 
-		objChargeEff = transform.Find(characterSpriteString + "UI_10013").gameObject;
+		objChargeEff = transform.Find(powerUnlockPath + "UI_10013").gameObject;
 		objChargeEff.SetActive(false);
-		objChargeEffNum = transform.Find(characterSpriteString + "UI_10014").gameObject;
+		objChargeEffNum = transform.Find(powerUnlockPath + "UI_10014").gameObject;
 		objChargeEffNum.SetActive(false);
 		textChargeEffNum = objChargeEffNum.transform.Find("word/Text").GetComponent<Text>();
-		btnAddDia = GetElement<UIButton>(characterSpriteString + "AddDiaBtn");
+		btnAddDia = GetElement<UIButton>(powerUnlockPath + "AddDiaBtn");
 		btnAddDia.OnBindEventClick(ButtonClick);
-		btnAddCoin = GetElement<UIButton>(characterSpriteString + "AddCoinBtn");
+		btnAddCoin = GetElement<UIButton>(powerUnlockPath + "AddCoinBtn");
 		btnAddCoin.OnBindEventClick(ButtonClick);
-		m_eff10016 = transform.Find(characterSpriteString + "UI_10016").gameObject;
+		m_eff10016 = transform.Find(powerUnlockPath + "UI_10016").gameObject;
 		m_eff10016.SetActive(false);
-		imageEnergy = GetElement<UIImage>(characterSpriteString + "Energy/Zi");
-		textTip = GetElement<UIText>(characterSpriteString + "bg/tip");
-		textTip2 = GetElement<UIText>(characterSpriteString + "bg/tip2");
-		textSpacing = transform.Find(characterSpriteString + "bg/tip").GetComponent<TextSpacing>();
-		textSpacing2 = transform.Find(characterSpriteString + "bg/tip2").GetComponent<TextSpacing>();
-		imageDiaCharge = GetElement<UIImage>(characterSpriteString + "DiaCharge/Image2");
-		imageCoinCharge = GetElement<UIImage>(characterSpriteString + "CoinCharge/Image2");
-		imageDia = GetElement<UIImage>(characterSpriteString + "DiaCharge/Image");
-		imageCoin = GetElement<UIImage>(characterSpriteString + "CoinCharge/Image");
+		imageEnergy = GetElement<UIImage>(powerUnlockPath + "Energy/Zi");
+		textTip = GetElement<UIText>(powerUnlockPath + "bg/tip");
+		textTip2 = GetElement<UIText>(powerUnlockPath + "bg/tip2");
+		textSpacing = transform.Find(powerUnlockPath + "bg/tip").GetComponent<TextSpacing>();
+		textSpacing2 = transform.Find(powerUnlockPath + "bg/tip2").GetComponent<TextSpacing>();
+		imageDiaCharge = GetElement<UIImage>(powerUnlockPath + "DiaCharge/Image2");
+		imageCoinCharge = GetElement<UIImage>(powerUnlockPath + "CoinCharge/Image2");
+		imageDia = GetElement<UIImage>(powerUnlockPath + "DiaCharge/Image");
+		imageCoin = GetElement<UIImage>(powerUnlockPath + "CoinCharge/Image");
 
 		//====================三旋转木马====================
 		//角色挂点物体

@@ -72,16 +72,16 @@ public class SEHSetUpPanel : UIBoxBase
 
     void VersionChange()
     {
-        string png = "Image/SEHSetUpPanel/";
+        string path = "Image/SEHSetUpPanel/";
         if (SingletonNoMono<SystemCaller>.Instance.LanguageSelect() == 1)
         {
-            TitleText.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(png + "szjiem_6_us"));
+            TitleText.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "szjiem_6_us"));
             TitleText.image.SetNativeSize();
-            btnMusic.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(png + "szjiem_4_us"));
-            btnSound.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(png + "szjiem_5_us"));
-            btnAbout.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(png + "szjiem_1_us"));
+            btnMusic.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "szjiem_4_us"));
+            btnSound.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "szjiem_5_us"));
+            btnAbout.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "szjiem_1_us"));
             btnAbout.gameObject.SetActive(false);
-            AboutTitle.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(png + "szjiem_7_us"));
+            AboutTitle.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "szjiem_7_us"));
         }
     }
 

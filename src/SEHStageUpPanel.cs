@@ -40,37 +40,37 @@ public class SEHStageUpPanel : UIBoxBase
 
     private void SetAll_E(int Score)
     {
-        string str2 = "Image/SEHStagePanel/";
+        string path = "Image/SEHStagePanel/";
         if (Score <= 2500)
         {
-            Stage2.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2+"dwjm_3_us"));
+            Stage2.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path+"dwjm_3_us"));
             if (Score < 500)
             {
-                Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2+"dwjm_7_us"));
+                Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path+"dwjm_7_us"));
                 Starscount = 1;
                 return;
             }
             if (Score >= 500 && Score <=1000 )
             {
-                Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_7_1_us"));
+                Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_7_1_us"));
                 Starscount = 2;
                 return;
             }
             if (Score > 1000 && Score <=1500)
             {
-                Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_7_2_us"));
+                Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_7_2_us"));
                 Starscount = 3;
                 return;
             }
             if (Score > 1500 && Score <=2000)
             {
-                Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_7_3_us"));
+                Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_7_3_us"));
                 Starscount = 4;
                 return;
             }
             if (Score > 2000 && Score <= 2500)
             {
-                Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_7_4_us"));
+                Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_7_4_us"));
                 Starscount = 5;
                 return;
             }
@@ -79,34 +79,34 @@ public class SEHStageUpPanel : UIBoxBase
         {
             if (Score > 2500 && Score<=10000)
             {
-                Stage2.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_3_2_us"));
+                Stage2.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_3_2_us"));
                 if (Score <= 4000)
                 {
-                    Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_8_us"));
+                    Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_8_us"));
                     Starscount = 1;
                     return;
                 }
                 if (Score > 4000 && Score <=5500 )
                 {
-                    Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_8_1_us"));
+                    Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_8_1_us"));
                     Starscount = 2;
                     return;
                 }
                 if (Score > 5500 && Score<=7000)
                 {
-                    Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_8_2_us"));
+                    Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_8_2_us"));
                     Starscount = 3;
                     return;
                 }
                 if (Score > 7000 && Score<=8500)
                 {
-                    Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_8_3_us"));
+                    Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_8_3_us"));
                     Starscount = 4;
                     return;
                 }
                 if (Score > 8500 && Score <= 10000)
                 {
-                    Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_8_4_us"));
+                    Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_8_4_us"));
                     Starscount = 5;
                     return;
                 }
@@ -115,34 +115,34 @@ public class SEHStageUpPanel : UIBoxBase
             {
                 if (Score>10000 && Score<= 45000 )
                 {
-                    Stage2.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_3_3_us"));
+                    Stage2.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_3_3_us"));
                     if (Score <= 15000)
                     {
-                       Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_9_us"));
+                       Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_9_us"));
                        Starscount = 1;
                        return;
                     }
                     if (Score > 15000 && Score <= 25000)
                     {
-                        Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_9_1_us"));
+                        Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_9_1_us"));
                         Starscount = 2;
                         return;
                     }
                     if (Score > 25000 && Score <= 35000)
                     {
-                        Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_9_2_us"));
+                        Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_9_2_us"));
                         Starscount = 3;
                         return;
                     }
                     if (Score > 35000 && Score <= 40000)
                     {
-                        Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_9_3_us"));
+                        Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_9_3_us"));
                         Starscount = 4;
                         return;
                     }
                     if (Score > 40000 && Score <= 45000)
                     {
-                        Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_9_4_us"));
+                        Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_9_4_us"));
                         Starscount = 5;
                         return;
                     }
@@ -151,34 +151,34 @@ public class SEHStageUpPanel : UIBoxBase
                 {
                     if (Score > 45000 && Score <= 95000)
                     {
-                        Stage2.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_3_4_us"));
+                        Stage2.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_3_4_us"));
                         if (Score < 55000)
                         {
-                            Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_10_us"));
+                            Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_10_us"));
                             Starscount = 1;
                             return;
                         }
                         if (Score >= 55000 && Score <= 65000)
                         {
-                            Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_10_1_us"));
+                            Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_10_1_us"));
                             Starscount = 2;
                             return;
                         }
                         if (Score > 65000 && Score <= 75000)
                         {
-                            Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2+ "dwjm_10_2_us"));
+                            Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path+ "dwjm_10_2_us"));
                             Starscount = 3;
                             return;
                         }
                         if (Score > 75000 && Score <=85000)
                         {
-                            Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_10_3_us"));
+                            Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_10_3_us"));
                             Starscount = 4;
                             return;
                         }
                         if (Score > 85000 && Score <= 95000)
                         {
-                            Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_10_4_us"));
+                            Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_10_4_us"));
                             Starscount = 5;
                             return;
                         }
@@ -187,34 +187,34 @@ public class SEHStageUpPanel : UIBoxBase
                     {
                         if (Score > 95000 )
                         {
-                            Stage2.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_3_5_us"));
+                            Stage2.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_3_5_us"));
                             if (Score <= 115000)
                             {
-                                Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_11_us"));
+                                Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_11_us"));
                                 Starscount = 1;
                                 return;
                             }
                             if (Score > 115000 && Score <= 125000)
                             {
-                                Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_11_1_us"));
+                                Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_11_1_us"));
                                 Starscount = 2;
                                 return;
                             }
                             if (Score > 125000 && Score <= 145000)
                             {
-                                Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_11_2_us"));
+                                Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_11_2_us"));
                                 Starscount = 3;
                                 return;
                             }
                             if (Score > 145000 && Score <= 165000)
                             {
-                                Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_11_3_us"));
+                                Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_11_3_us"));
                                 Starscount = 4;
                                 return;
                             }
                             if (Score > 165000)
                             {
-                                Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(str2 + "dwjm_11_4_us"));
+                                Name.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "dwjm_11_4_us"));
                                 Starscount = 5;
                                 return;
                             }

@@ -261,25 +261,25 @@ public class SEHUpgradePanel : UIBoxBase
     /// </summary>
     private void VersionChange()
     {
-        string pathStrNumber = "Image/SEHUpgradePanel/";
+        string path = "Image/SEHUpgradePanel/";
 
         if (SystemCaller.Instance.LanguageSelect() == 1)
         {
-            btnSelect.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(pathStrNumber + "jsxx_8a_us"));
-            texYetSelectObj.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(pathStrNumber + "jsxx_9_us"));
-            texUnlockObj.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(pathStrNumber + "jsxx_7_us"));
+            btnSelect.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "jsxx_8a_us"));
+            texYetSelectObj.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "jsxx_9_us"));
+            texUnlockObj.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "jsxx_7_us"));
 
-            imageMagnetPanel.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(pathStrNumber + "jsxx_20_us"));
+            imageMagnetPanel.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "jsxx_20_us"));
             imageMagnetPanel.transform.localScale = new Vector3(0.9f, 0.9f, 1f);
 
-            imageSuperPanel.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(pathStrNumber + "jsxx_21_us"));
+            imageSuperPanel.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "jsxx_21_us"));
             imageSuperPanel.transform.localScale = new Vector3(0.9f, 0.9f, 1f);
 
-            imageDoublePointPanel.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(pathStrNumber + "jsxx_22_us"));
+            imageDoublePointPanel.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "jsxx_22_us"));
             imageDoublePointPanel.transform.localScale = new Vector3(0.9f, 0.9f, 1f);
 
 
-            imageDoubleCoinPanel.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(pathStrNumber + "jsxx_23_us"));
+            imageDoubleCoinPanel.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(path + "jsxx_23_us"));
             imageDoubleCoinPanel.transform.localScale = new Vector3(0.9f, 0.9f, 1f);
 
             imagePoint.SetSprit(ObjectLoader.GetSpriteBySpriteHolder("Image/SEHBeCurrent/" + "xzgq_jf2_us"));
