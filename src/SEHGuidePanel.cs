@@ -498,9 +498,9 @@ public class SEHGuidePanel : UIBoxBase
     //显示道具礼包
     private void ShowEndGift(bool isbool)
     {
-        List<int> len = new List<int>();
-        len.Add(15);
-        UIManager.Instance.GiftClickList(len, null, 0, true);
+        List<int> giftList = new List<int>();
+        giftList.Add(15);
+        UIManager.Instance.GiftClickList(giftList, null, 0, true);
     }
 
     public void ResetGuidePanelType()

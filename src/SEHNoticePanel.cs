@@ -89,7 +89,7 @@ public class SEHNoticePanel : UIBoxBase
         OnTipConfirm = m_GetNoticeInfo.OnTipConfirm;
         OnTipCancel = m_GetNoticeInfo.OnTipCancel;
         GoodType goodType = m_GetNoticeInfo.goodType;
-        string tsg = m_GetNoticeInfo.text;
+        string noticeText = m_GetNoticeInfo.text;
         string strGoods=string.Empty;
         switch (noticeType)
         {
@@ -206,7 +206,7 @@ public class SEHNoticePanel : UIBoxBase
                 okBtn.gameObject.SetActive(true);
                 break;
             case NoticeType.Confirm:
-                text.SetText(tsg);
+                text.SetText(noticeText);
                 text.board.fontSize = 40;
                 text.board.alignment = TextAnchor.MiddleCenter;
                 okBtn.gameObject.SetActive(true);

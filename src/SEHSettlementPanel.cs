@@ -151,8 +151,8 @@ public class SEHSettlementPanel : UIBoxBase,IPurchase
         SEHGuideManage.Instance.OpenGuideSettlement();
         if (m_iCoinAdd != 0 && _coin != 0)
         {
-            SEHRunningPanel stageParent = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<SEHRunningPanel>();
-            stageParent.ChangeImageStageParent(transform);
+            SEHRunningPanel runningPanel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<SEHRunningPanel>();
+            runningPanel.ChangeImageStageParent(transform);
             StartCoroutine(DelayedShowAddCoinEff());
         }
         if (_coin == 0)
@@ -175,10 +175,10 @@ public class SEHSettlementPanel : UIBoxBase,IPurchase
         int temp = SingletonNoMono<SystemCaller>.Instance.OfficialAccount_Control() & 0x2;
         if (temp == 0x2 && DataCenter.Instance.PlayerData.WeChatGift == 0)
         {
-            XCOfficialPanel i = UIManager.Instance.CreateAndGetUIPage<XCOfficialPanel>();
-            if (i != null)
+            XCOfficialPanel panel = UIManager.Instance.CreateAndGetUIPage<XCOfficialPanel>();
+            if (panel != null)
             {
-                i.Show();
+                panel.Show();
             }
         }
     }

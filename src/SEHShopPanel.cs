@@ -202,9 +202,9 @@ public class SEHShopPanel : UIBoxBase,IPurchase
             }
             GameObject showGame = GameObject.Instantiate(re.pPrefab);
             re.Destroy();
-            SEHShopItem item1 = showGame.GetComponent<SEHShopItem>();
-            item1.Create();
-            item1.SetData(ConfigDataT<SEHShopItemData>.dataMap[item.Key].itemName, 
+            SEHShopItem shopItem = showGame.GetComponent<SEHShopItem>();
+            shopItem.Create();
+            shopItem.SetData(ConfigDataT<SEHShopItemData>.dataMap[item.Key].itemName, 
                           ConfigDataT<SEHShopItemData>.dataMap[item.Key].payCount,
                           (ShopItem)ConfigDataT<SEHShopItemData>.dataMap[item.Key].type,
                           ConfigDataT<SEHShopItemData>.dataMap[item.Key].itemNumber,
@@ -216,7 +216,7 @@ public class SEHShopPanel : UIBoxBase,IPurchase
                 showGame.transform.parent = mRoleContent2;
                 showGame.transform.localPosition = new Vector3(-225+roleNumber*225, 0, 0);
                 showGame.transform.localScale = new Vector3(1, 1, 1);
-                mLisRole.Add(item1);
+                mLisRole.Add(shopItem);
                 roleNumber++;
                 mRoleContent2.sizeDelta = new Vector2( 20+roleNumber*227,693);
                 mRoleContent.sizeDelta = new Vector2(20+roleNumber*227,693);
@@ -225,7 +225,7 @@ public class SEHShopPanel : UIBoxBase,IPurchase
                 showGame.transform.parent = mGiftContent2;
                 showGame.transform.localPosition = new Vector3(-225+giftNumber*225, 0, 0);
                 showGame.transform.localScale = new Vector3(1, 1, 1);
-                mLisGift.Add(item1);
+                mLisGift.Add(shopItem);
                 giftNumber++;
                 mGiftContent2.sizeDelta = new Vector2( 20+giftNumber*227,693);
                 mGiftContent.sizeDelta = new Vector2(20+giftNumber*227,693);
@@ -234,7 +234,7 @@ public class SEHShopPanel : UIBoxBase,IPurchase
                 showGame.transform.parent = mGoldContent2;
                 showGame.transform.localPosition = new Vector3(-225+goldNumber*225, 0, 0);
                 showGame.transform.localScale = new Vector3(1, 1, 1);
-                mLisGold.Add(item1);
+                mLisGold.Add(shopItem);
                 goldNumber++;
                 mGoldContent2.sizeDelta = new Vector2(20+goldNumber*227,693);
                 mGoldContent.sizeDelta = new Vector2( 20+goldNumber*227,693);

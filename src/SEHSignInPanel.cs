@@ -91,8 +91,8 @@ public class SEHSignInPanel : UIBoxBase
     void SignIn(int _date)
     {
         Dictionary<int, int> typeDic = new Dictionary<int, int>();
-        SEHSigninData test = ConfigDataT<SEHSigninData>.dataMap[_date];
-        typeDic.Add(test.signinType, test.signinItem);
+        SEHSigninData signinData = ConfigDataT<SEHSigninData>.dataMap[_date];
+        typeDic.Add(signinData.signinType, signinData.signinItem);
         ShowSEHGetPanel show = new ShowSEHGetPanel();
         if (SEHPlayerData.Instance.pSignInDate >= 30)
         {
@@ -107,9 +107,9 @@ public class SEHSignInPanel : UIBoxBase
     /// </summary>
     public void ShowGift()
     {
-        List<int> mL = new List<int>();
-        mL.Add(6);
-        UIManager.Instance.GiftClickList(mL, null ,0,true);
+        List<int> giftList = new List<int>();
+        giftList.Add(6);
+        UIManager.Instance.GiftClickList(giftList, null ,0,true);
     }
 
     void SigninEffect()
@@ -137,11 +137,11 @@ public class SEHSignInPanel : UIBoxBase
 
         for (int i = 1; i <= 30; i++)
         {
-            SEHSigninData test = ConfigDataT<SEHSigninData>.dataMap[i];
+            SEHSigninData signinData = ConfigDataT<SEHSigninData>.dataMap[i];
 
             SEHSigninItem item = GetElement<SEHSigninItem>("Panel/Item/" + i.ToString());
-            SigninItem signinItem = (SigninItem)test.signinType;
-            item.SetItem(signinItem, test.signinItem);
+            SigninItem signinItem = (SigninItem)signinData.signinType;
+            item.SetItem(signinItem, signinData.signinItem);
             listItem.Add(item);
             if (SEHPlayerData.Instance.pSignInDate >= i)
             {

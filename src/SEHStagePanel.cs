@@ -732,10 +732,10 @@ public class SEHStagePanel : UIBoxBase
 
         else if (_obj == btnStage.gameObject)
             {
-                SEHStage2Panel m_panel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<SEHStage2Panel>();//当前类实例化
-                if (null != m_panel)
+                SEHStage2Panel stage2Panel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<SEHStage2Panel>();//当前类实例化
+                if (null != stage2Panel)
                 {
-                    m_panel.Show();//显示 SEHStage2Panel
+                    stage2Panel.Show();//显示 SEHStage2Panel
                 }
             }
         

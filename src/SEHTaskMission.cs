@@ -115,9 +115,9 @@ public class SEHTaskMission : UIElement
 
     public void ShowGift()
     {
-        List<int> l = new List<int>();
-        l.Add(8);
-        UIManager.Instance.GiftClickList(l, null, 0, true);
+        List<int> giftList = new List<int>();
+        giftList.Add(8);
+        UIManager.Instance.GiftClickList(giftList, null, 0, true);
       
     }
 
