@@ -68,7 +68,6 @@ public class SEHExcavateMine : UIBoxBase,IPurchase {
 	private int getItemNumber = 0;
 
 
-	static Dictionary<string, int> cn;
 	
 	private struct excItem
 	{
@@ -82,7 +81,6 @@ public class SEHExcavateMine : UIBoxBase,IPurchase {
 	//计时器
 	private Timer gainTimer;
 
-	static Dictionary<string, int> co;
 	
 	
 	//付费点

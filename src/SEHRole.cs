@@ -18,7 +18,6 @@ public class SEHRole : UIBase
     private UIImage goldTip;
 
     private List<string> lst;
-    private static Dictionary<string, int> cx;
 
     public SEHRole()
     {
